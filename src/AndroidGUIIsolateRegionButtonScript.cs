@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class AndroidGUIIsolateRegionButtonScript : MonoBehaviour {
+	public GUITexture IsolateRegionButton;
+	
+	public Texture2D tViewNormal;
+	public Texture2D tViewRegion;
+	public Texture2D tViewIsolated;
+	
+	public Texture2D tObjectState;
+	
+	private MainCamera iCamScript;
+	private sceneControl iSceneControl;
+	private AndroidGUI_MenuScript iMenu;
+	
+	void Awake () {
+		iCamScript = GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>();
+		iSceneControl = GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>();
+		iMenu = GameObject.Find("AndroidGUI_Menu").GetComponent<AndroidGUI_MenuScript>();
+		
+		IsolateRegionButton.transform.position = new Vector3(0,0,0);
+		IsolateRegionButton.transform.localScale = new Vector3(0,0,0);
+		// Shares the 345 px row with the cycle-state button at x 50.
+		IsolateRegionButton.pixelInset = new Rect(0, Screen.height - 345, 60, 60);
+	}
+	
+	public void ShowGUI () {
+		(IsolateRegionButton as GUITexture).enabled = true;	
+	}
+	
+	public void HideGUI () {
+		(IsolateRegionButton as GUITexture).enabled = false;	
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+	}
+	
+	/// <summary>
+	/// View state 0 shows the isolated icon and 2 the normal icon. Any other state reapplies
+	/// whatever tObjectState already holds.
+	/// </summary>
+	public void CheckObjectStateTexture() {
+		if(iSceneControl.GetCurrentViewState() == 0) {
+			tObjectState = tViewIsolated;
+		} else if(iSceneControl.GetCurrentViewState() == 2) {
+			tObjectState = tViewNormal;
+		}
+		
+		(IsolateRegionButton as GUITexture).texture = tObjectState;
+	}
+}

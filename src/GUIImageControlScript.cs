@@ -1,0 +1,50 @@
+using UnityEngine;
+
+using System;using System.Linq;using System.Text;using System.Collections;using Boo.Lang.Runtime;public class GUIImageControlScript : MonoBehaviour
+{
+
+	/*
+	 
+		readme:
+		
+		Manages the display of an image with some data
+		
+	*/
+
+	// declarations
+	public Texture2D image;
+	public bool show;
+	public int _WIDTH_REQUEST;
+	public int _HEIGHT_REQUEST;
+	
+	public virtual void  Awake ()
+	{
+		// The request width is the screen width at load time, so the server can return an image
+		// sized for this device.
+		_WIDTH_REQUEST=Screen.width;
+		_HEIGHT_REQUEST=Screen.height;
+	}
+	
+	public virtual IEnumerator  Start ()
+	{
+	string url = "http://viewer-shop.example/layers/wikipedia/fibula/"+_WIDTH_REQUEST;
+		WWW www = new WWW(url);
+		yield return www;
+		
+		// show is only raised once the download has finished; before that OnGUI draws nothing.
+		image = www.texture;
+		show=true;
+	}
+	
+	public virtual void  OnGUI ()
+	{
+		// ScaleToFit keeps the aspect ratio inside the full screen; 10 is the image aspect passed
+		// to DrawTexture.
+		if(show==true)
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), image, ScaleMode.ScaleToFit, true, 10f);
+	}
+	
+	public virtual void  GetImage (){}
+	
+	public virtual void  Update (){}
+}

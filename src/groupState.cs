@@ -1,0 +1,13 @@
+using UnityEngine;
+using System;
+
+
+
+[Serializable]
+public enum groupState
+{
+	solid,
+	transparent,
+	hidden,
+	max
+}

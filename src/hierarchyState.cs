@@ -1,0 +1,11 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public enum hierarchyState
+{
+	normal,
+	browsing,
+	search,
+	max
+}
