@@ -546,7 +546,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 		Transform[] hierarchyChildren = @object.parent.gameObject.GetComponentsInChildren<Transform>();
 		// Siblings are gathered in reverse here because the whole list is reversed again at the
 		// end. That puts them back in their original order below the ancestors.
-		Array.Reverse(hierarchyChildren);
+		System.Array.Reverse(hierarchyChildren);
 		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(hierarchyChildren); i++)
 		{
 			if (hierarchyChildren[i].parent == @object.parent)

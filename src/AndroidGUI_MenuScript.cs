@@ -7,6 +7,7 @@ using UnityEngine;
 /// </summary>
 [Serializable]
 public class AndroidGUI_MenuScript : MonoBehaviour {
+	public static class states { public const int SYSTEMS = 3; }
 	
 	//---Member Declarations---
 	int currentAppState;

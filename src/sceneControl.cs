@@ -8,6 +8,7 @@ using UnityScript.Lang;
 [System.Serializable]
 public class sceneControl : MonoBehaviour
 {
+	public static class VIEW_STATES { public const int DEFAULT = 0; public const int ISOALTED = 2; }
 	internal MainCamera cam;
 	internal GUIMessage message;
 	internal HelpSystemScript HelpSystemScript;

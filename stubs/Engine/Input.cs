@@ -1,0 +1,72 @@
+// Stand-in for the game engine: touch, mouse and key input, fed frame by frame by the host; GUITexture.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
+
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position;
+        public Vector2 deltaPosition;
+        public float deltaTime;
+        public int tapCount;
+        public TouchPhase phase;
+    }
+
+    public static class Input
+    {
+        static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+
+        public static Touch[] touches { get; private set; } = new Touch[0];
+        public static int touchCount { get { return touches.Length; } }
+        public static Touch GetTouch(int index) { return touches[index]; }
+        // From the bottom-left corner, as on the engine.
+        public static Vector3 mousePosition { get; private set; }
+
+        public static bool GetMouseButton(int button) { return held[button]; }
+        public static bool GetMouseButtonDown(int button) { return down[button]; }
+        public static bool GetMouseButtonUp(int button) { return up[button]; }
+        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
+        public static bool GetKeyDown(string key) { return keysDown.Any(k => k.ToString().ToLowerInvariant() == key.ToLowerInvariant()); }
+
+        // The host's input for the next frame. Touches also press mouse button 0, as on a phone.
+        public static void SetTouches(params Touch[] frameTouches)
+        {
+            touches = frameTouches;
+            if (frameTouches.Length == 0) { SetMouse(0, false, mousePosition); return; }
+            bool pressed = frameTouches.Any(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled);
+            SetMouse(0, pressed, frameTouches[0].position);
+        }
+
+        public static void SetMouse(int button, bool pressed, Vector3 position)
+        {
+            down[button] = pressed && !held[button];
+            up[button] = !pressed && held[button];
+            held[button] = pressed;
+            mousePosition = position;
+        }
+
+        public static void PressKey(KeyCode key) { keysDown.Add(key); }
+
+        internal static void EndFrame()
+        {
+            keysDown.Clear();
+            for (int i = 0; i < 3; i++) { down[i] = false; up[i] = false; }
+        }
+    }
+
+    // A screen-space picture placed by pixelInset alone, in pixels from the bottom-left corner.
+    public class GUITexture : Behaviour
+    {
+        public Rect pixelInset;
+        public Texture texture;
+        public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        public bool HitTest(Vector3 screenPosition) { return enabled && gameObject.activeInHierarchy && pixelInset.Contains(screenPosition); }
+    }
+}

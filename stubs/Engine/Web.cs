@@ -1,0 +1,61 @@
+// Stand-in for the game engine: WWW as a real HTTP GET (HttpClient, which follows the standard HTTP proxy
+// setting), and asset bundles, of which this stand-in has none.
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class WWW : YieldInstruction
+    {
+        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        readonly Task<byte[]> request;
+        public string url { get; private set; }
+
+        public WWW(string url)
+        {
+            this.url = url;
+            request = client.GetByteArrayAsync(url);
+        }
+
+        public bool isDone { get { return request.IsCompleted; } }
+
+        public string error
+        {
+            get { return !request.IsCompleted || request.IsCompletedSuccessfully ? null : request.Exception.GetBaseException().Message; }
+        }
+
+        public byte[] bytes { get { return request.IsCompletedSuccessfully ? request.Result : new byte[0]; } }
+
+        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+
+        // A blank texture of the PNG's width and height (read from its header).
+        public Texture2D texture
+        {
+            get
+            {
+                byte[] b = bytes;
+                bool png = b.Length >= 24 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G';
+                int width = png ? b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19] : 8;
+                int height = png ? b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23] : 8;
+                return new Texture2D(width, height) { name = url };
+            }
+        }
+
+        public void Dispose() { }
+
+        public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
+    }
+
+    public class AssetBundle : Object
+    {
+        public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { isDone = true }; }
+        public void Unload(bool unloadAllLoadedObjects) { }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        public Object asset;
+    }
+}
