@@ -1,0 +1,66 @@
+// Test helper: starts the program as the host does (splash, then the main scene) and reaches into its scene.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class TestHost
+{
+	public readonly List<string> Output = new List<string>();
+	public readonly Session Session;
+
+	// Settings are "Object.Component.field=value", as with the start's --set.
+	public TestHost(int width = 1280, int height = 800, params string[] settings)
+	{
+		Application.platform = RuntimePlatform.Android;
+		Scenes.Settings.Clear();
+		foreach (string s in settings)
+		{
+			string[] pair = s.Split('=', 2);
+			Scenes.Settings.Add(new KeyValuePair<string, string>(pair[0], pair[1]));
+		}
+		Session = new Session(width, height, 1, Output.Add);
+		// The splash loads the main scene; the skeletal colliders are ready after about two seconds.
+		Session.Run("wait 2.5");
+	}
+
+	public TestHost Run(params string[] commands)
+	{
+		foreach (string c in commands) Session.Run(c);
+		return this;
+	}
+
+	public static T Get<T>(string objectName) where T : Component { return GameObject.Find(objectName).GetComponent<T>(); }
+
+	public static Transform Part(string name) { return GameObject.Find(name).transform; }
+
+	public MainCamera Camera { get { return Get<MainCamera>("MainCamera"); } }
+
+	public sceneControl Scene { get { return Get<sceneControl>("sceneControl2"); } }
+
+	public List<GUIRecord> Screen { get { return GUI.LastFrame; } }
+
+	public bool Shows(string text) { return GUI.LastFrame.Any(r => r.text.Contains(text)); }
+
+	public GUIRecord Control(string text) { return GUI.LastFrame.First(r => r.text.Contains(text)); }
+
+	// Taps the middle of the first control whose text holds the given text.
+	public TestHost TapOn(string text)
+	{
+		Rect r = Control(text).rect;
+		return Run("tap " + (int)(r.x + r.width / 2) + " " + (int)(r.y + r.height / 2));
+	}
+
+	// Taps the middle of a GUITexture (its pixelInset counts from the bottom-left).
+	public TestHost TapOn(GUITexture t)
+	{
+		Rect r = t.pixelInset;
+		return Run("tap " + (int)(r.x + r.width / 2) + " " + (int)(UnityEngine.Screen.height - r.y - r.height / 2));
+	}
+
+	public bool Logged(string text) { return Output.Any(l => l.Contains(text)); }
+
+	public void NoExceptions() { Assert.DoesNotContain(Output, l => l.Contains("Exception")); }
+}
