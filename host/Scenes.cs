@@ -238,6 +238,12 @@ public static class Scenes
 				? new[] { systemMaterials[system], materials.CartilageMaterial }
 				: new[] { systemMaterials[system] };
 			Add<Highlight>(part);
+			// The nervous system is not downloaded: its parts are not shown and take no rays.
+			if (system == 7)
+			{
+				renderer.enabled = false;
+				part.layer = 2;
+			}
 		}
 	}
 

@@ -38,6 +38,13 @@ namespace UnityEngine
             return original;
         }
 
+        public static T FindObjectOfType<T>() where T : Component { return FindObjectsOfType<T>().FirstOrDefault(); }
+
+        public static T[] FindObjectsOfType<T>() where T : Component
+        {
+            return Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().Where(c => !c.destroyed).ToArray();
+        }
+
         public static void Destroy(Object o)
         {
             if (!o) return;
