@@ -92,12 +92,12 @@ public static class Scenes
 		var mainCamera = Add<MainCamera>(cameraObject);
 		Add<FPS>(cameraObject);
 		Add<RenderBB>(cameraObject);
-		Add<sceneControl>(Make("sceneControl2", "sceneControl"));
+		Add<sceneControl>(Make("sceneControl2", "sceneControl")).enableTouch = true;
 		GameObject mover = Make("Mover");
 
 		// The first camera target: the body's centre, invisible and never hit by a ray.
 		GameObject center = Make("Center", "dummy");
-		center.transform.position = new Vector3(0, 0.95f, 0);
+		center.transform.position = new Vector3(0, 0.05f, 0);
 		center.layer = 2;
 		Add<MeshRenderer>(center).enabled = false;
 		center.renderer.size = new Vector3(0.5f, 1.8f, 0.3f);
@@ -231,7 +231,8 @@ public static class Scenes
 				parent = group;
 			}
 			GameObject part = Make((string)row[2], SystemTags[system], parent);
-			part.transform.position = (Vector3)row[3];
+			// The body stands around the origin: the table's heights are from the feet.
+			part.transform.position = (Vector3)row[3] - new Vector3(0, 0.9f, 0);
 			var renderer = Add<MeshRenderer>(part);
 			renderer.size = (Vector3)row[4];
 			renderer.sharedMaterials = part.name == "Femur"

@@ -35,6 +35,7 @@ public class AndroidCycleObjectStateButtonScript : MonoBehaviour {
 	}
 	
 	void LateUpdate () {
+		CheckObjectStateTexture();
 	}
 	
 	/// <summary>

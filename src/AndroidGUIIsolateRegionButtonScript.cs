@@ -34,6 +34,7 @@ public class AndroidGUIIsolateRegionButtonScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
+		CheckObjectStateTexture();
 	}
 	
 	/// <summary>

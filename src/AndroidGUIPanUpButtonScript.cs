@@ -19,7 +19,7 @@ public class AndroidGUIPanUpButtonScript : MonoBehaviour {
 	public AndroidGUIPanUpButtonScript () {
 		// Pan speed is in units per second; the limit is compared against the camera's world
 		// height.
-		panSpeed = 250;
+		panSpeed = 1;
 		panUpLimit = 2.15f;
 	}
 	
@@ -73,8 +73,8 @@ public class AndroidGUIPanUpButtonScript : MonoBehaviour {
 						// only after isLeveled.
 						if(iCamScript.transform.position.y < panUpLimit) {
 							Vector3 moverPosition = Mover.transform.position;
-							// Scaled by frame time: at panSpeed 250 and 60 fps a frame moves about
-							// 4.17.
+							// Scaled by frame time: at panSpeed 1 and 60 fps a frame moves about
+							// 0.017.
 							moverPosition.y += Time.deltaTime * panSpeed;
 							Mover.transform.position = moverPosition;
 						}

@@ -276,9 +276,11 @@ namespace UnityEngine
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type.IsClass && !type.IsAbstract && !typeof(Object).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false)
-                && type.GetConstructor(Type.EmptyTypes) != null && type.Namespace != "UnityScript.Lang")
+                && type.Namespace != "UnityScript.Lang")
             {
-                object o = Activator.CreateInstance(type);
+                // Like the engine, a class with no parameterless constructor is made without one.
+                object o = type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type)
+                    : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
                 FillDefaults(o, depth + 1);
                 return o;
             }
