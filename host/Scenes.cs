@@ -26,6 +26,12 @@ public static class Scenes
 	{
 		new object[] { 0, "Skull", "Frontal bone", new Vector3(0, 1.72f, 0.06f), new Vector3(0.14f, 0.08f, 0.04f) },
 		new object[] { 0, "Skull", "Parietal bone", new Vector3(0, 1.78f, -0.02f), new Vector3(0.15f, 0.05f, 0.12f) },
+		new object[] { 0, "Skull", "Occipital bone", new Vector3(0, 1.7f, -0.09f), new Vector3(0.12f, 0.1f, 0.03f) },
+		new object[] { 0, "Skull", "Temporal bone", new Vector3(0.07f, 1.68f, -0.01f), new Vector3(0.02f, 0.06f, 0.08f) },
+		new object[] { 0, "Skull", "Sphenoid bone", new Vector3(0, 1.66f, 0.01f), new Vector3(0.1f, 0.03f, 0.05f) },
+		new object[] { 0, "Skull", "Nasal bone", new Vector3(0, 1.64f, 0.09f), new Vector3(0.02f, 0.03f, 0.01f) },
+		new object[] { 0, "Skull", "Maxilla", new Vector3(0, 1.6f, 0.07f), new Vector3(0.07f, 0.04f, 0.04f) },
+		new object[] { 0, "Skull", "Zygomatic bone", new Vector3(0.05f, 1.63f, 0.06f), new Vector3(0.03f, 0.03f, 0.02f) },
 		new object[] { 0, "Skull", "Mandible", new Vector3(0, 1.55f, 0.05f), new Vector3(0.11f, 0.05f, 0.09f) },
 		new object[] { 0, "Thorax", "Sternum", new Vector3(0, 1.3f, 0.1f), new Vector3(0.04f, 0.18f, 0.02f) },
 		new object[] { 0, "Thorax", "Rib 1", new Vector3(0.08f, 1.38f, 0.02f), new Vector3(0.14f, 0.02f, 0.16f) },
@@ -231,8 +237,10 @@ public static class Scenes
 				parent = group;
 			}
 			GameObject part = Make((string)row[2], SystemTags[system], parent);
-			// The body stands around the origin: the table's heights are from the feet.
-			part.transform.position = (Vector3)row[3] - new Vector3(0, 0.9f, 0);
+			// The body stands around the origin, facing the camera: the table's heights are from
+			// the feet, its depths grow toward the front.
+			Vector3 at = (Vector3)row[3];
+			part.transform.position = new Vector3(at.x, at.y - 0.9f, -at.z);
 			var renderer = Add<MeshRenderer>(part);
 			renderer.size = (Vector3)row[4];
 			renderer.sharedMaterials = part.name == "Femur"

@@ -84,6 +84,7 @@ public class Session
 			case "key":
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
 				Frame();
+				Frame();
 				break;
 			case "type":
 				GUI.Type(line.Substring(line.IndexOf(' ') + 1));

@@ -629,8 +629,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 		scrollViewVector = GUI.BeginScrollView(new Rect(GUIHierarchyTree.GetX(), GUIHierarchyTree.GetY(), GUIHierarchyTree.GetWidth(), GUIHierarchyTree.GetHeight()), scrollViewVector, new Rect(GUIHierarchyTree.GetX(), 30, wLabelScrollable - 10, heightOfScrolalbleArea + 20));
 		for (int i = 0; i < HidenSuperParentSearchList.Count; i++)
 		{
-			// Result rows start at y 0, unlike the tree views, whose rows start at 30.
-			if (GUI.Button(new Rect(5, i * (6 * Padding), GUIHierarchyLabelButtonWidth, hLabelScrollable), HidenSuperParentSearchList[i].name, iGUIStyles.ANDROID_HIERARCHY_SEARCH_LABEL_HIDDEN_OBJECT))
+			if (GUI.Button(new Rect(5, i * (6 * Padding) + 30, GUIHierarchyLabelButtonWidth, hLabelScrollable), HidenSuperParentSearchList[i].name, iGUIStyles.ANDROID_HIERARCHY_SEARCH_LABEL_HIDDEN_OBJECT))
 			{
 				HandleTargetChange(HidenSuperParentSearchList[i].transform);
 				// Choosing a result clears the query so the next pass leaves search state and

@@ -583,6 +583,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 									}
 									else
 									{
+										if (!iTrackingControl.Systems[i].hasColliders) { preparingSplashInfo = true; StartCoroutine(AddColliders(i)); }
 										iSceneControl.UnhideSystem(i);
 										iSceneControl.StartCoroutine(iSceneControl.ResetView());
 									}
@@ -674,6 +675,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 									}
 									else
 									{
+										if (!iTrackingControl.Systems[i].hasColliders) { preparingSplashInfo = true; StartCoroutine(AddColliders(i)); }
 										iSceneControl.UnhideSystem(i);
 										iSceneControl.StartCoroutine(iSceneControl.ResetView());
 									}
@@ -799,6 +801,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 									}
 									else
 									{
+										if (!iTrackingControl.Systems[i].hasColliders) { preparingSplashInfo = true; StartCoroutine(AddColliders(i)); }
 										iSceneControl.UnhideSystem(i);
 										iSceneControl.StartCoroutine(iSceneControl.ResetView());
 									}
@@ -874,6 +877,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 											}
 											else
 											{
+												if (!iTrackingControl.Systems[i].hasColliders) { preparingSplashInfo = true; StartCoroutine(AddColliders(i)); }
 												iSceneControl.UnhideSystem(i);
 												iSceneControl.StartCoroutine(iSceneControl.ResetView());
 											}
@@ -942,6 +946,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 											}
 											else
 											{
+												if (!iTrackingControl.Systems[i].hasColliders) { preparingSplashInfo = true; StartCoroutine(AddColliders(i)); }
 												iSceneControl.UnhideSystem(i);
 												iSceneControl.StartCoroutine(iSceneControl.ResetView());
 											}
@@ -1009,6 +1014,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 									}
 									else
 									{
+										if (!iTrackingControl.Systems[i].hasColliders) { preparingSplashInfo = true; StartCoroutine(AddColliders(i)); }
 										iSceneControl.UnhideSystem(i);
 										iSceneControl.StartCoroutine(iSceneControl.ResetView());
 									}

@@ -125,13 +125,14 @@ public class MainCamera : MonoBehaviour
 		}
 	}
 
-	// The GUI areas, counted from the top-left, and the GUITexture buttons.
+	// The GUI areas, counted from the top-left, and the GUITexture buttons. An open screen's side
+	// panel lies where the help panel does.
 	bool OnGUI (Vector2 touch)
 	{
 		Vector2 point = new Vector2 (touch.x, Screen.height - touch.y);
 		if (iMenu.GetMenuAreaRect ().Contains (point) || iTools.GetRect ().Contains (point)
 			|| iCameraControls.GetCameraControlsAreaRect ().Contains (point) || iObjectControls.GetObjectControlsAreaRect ().Contains (point)
-			|| (iMenu.GetCurrentAppState () == (int)appState.help && iHelp.GetRect ().Contains (point)))
+			|| (iMenu.GetCurrentAppState () != (int)appState.viewer && iHelp.GetRect ().Contains (point)))
 			return true;
 		foreach (GUITexture button in FindObjectsOfType<GUITexture> ())
 			if (button.HitTest (touch)) return true;

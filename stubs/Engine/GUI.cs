@@ -169,9 +169,11 @@ namespace UnityEngine
             if (clips.Count > 1) { clips.Pop(); offsets.Pop(); }
         }
 
-        // Content point p appears at position.xy + p - viewRect.xy - scroll, clipped to position.
+        // Content point p appears at position.xy + p - viewRect.xy - scroll, clipped to position;
+        // the scroll stays within the content.
         public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect viewRect)
         {
+            scroll = new Vector2(Mathf.Clamp(scroll.x, 0, Math.Max(0, viewRect.width - position.width)), Mathf.Clamp(scroll.y, 0, Math.Max(0, viewRect.height - position.height)));
             Rect abs = Absolute(position);
             clips.Push(Clip(abs));
             offsets.Push(new Vector2(abs.x - viewRect.x - scroll.x, abs.y - viewRect.y - scroll.y));

@@ -1,0 +1,160 @@
+// The Hierarchy, Data and Systems screens from the start, in landscape and in portrait.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ScreenTests
+{
+	public static readonly TheoryData<int, int, bool> Orientations = new TheoryData<int, int, bool> { { 1280, 800, false }, { 480, 800, true } };
+
+	static TestHost Start(int width, int height, bool portrait, params string[] settings)
+	{
+		return new TestHost(width, height, settings.Append("sceneControl2.sceneControl.inPortrait=" + portrait).ToArray());
+	}
+
+	static TestHost Select(TestHost host, string part)
+	{
+		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(TestHost.Part(part).position);
+		return host.Run("tap " + (int)p.x + " " + (int)(UnityEngine.Screen.height - p.y), "wait 1");
+	}
+
+	static GUIRecord Row(TestHost host, string text) { return host.Screen.Last(r => r.kind == "Button" && r.text == text); }
+
+	static TestHost Tap(TestHost host, GUIRecord r) { return host.Run("tap " + (int)(r.rect.x + r.rect.width / 2) + " " + (int)(r.rect.y + r.rect.height / 2)); }
+
+	[Theory, MemberData(nameof(Orientations))]
+	public void HierarchyShowsThePathBrowsesGroupsCyclesGroupStateAndPicksParts(int width, int height, bool portrait)
+	{
+		var host = Select(Start(width, height, portrait), "Femur").Run("key W");
+		string[] rows = host.Screen.Where(r => r.kind == "Button" && r.style.StartsWith("ANDROID_")).Select(r => r.text).ToArray();
+		Assert.Equal(new[] { "Skeletal System", "Lower limb", "Thigh", "Femur", "Patella" }, rows.Where(r => r != "").TakeLast(5));
+		Assert.Equal("ANDROID_HIERARCHY_LABEL_SELECTION_THIN", Row(host, "Femur").style);
+		// The group's square button, at the right end of its row.
+		GUIRecord thigh = Row(host, "Thigh");
+		GUIRecord square = host.Screen.First(r => r.text == "<tSolidState>" && r.rect.y > thigh.rect.y - 5 && r.rect.y < thigh.rect.y + 5);
+		Tap(host, square);
+		Assert.True(TestHost.Part("Patella").renderer.material.color.a < 1);
+		Assert.Contains(host.Screen, r => r.text == "<tTransparentState>");
+		Tap(host, Row(host, "Lower limb"));
+		Assert.Contains(host.Screen, r => r.text == "Leg");
+		Tap(host, Row(host, "Leg"));
+		Tap(host, Row(host, "Tibia")).Run("wait 1");
+		Assert.Equal("Tibia", host.Camera.currentTarget.name);
+		Assert.Equal(TestHost.Part("Tibia").position, host.Camera.targetPosition);
+		host.NoExceptions();
+	}
+
+	[Fact]
+	public void PickingAMuscleInTheHierarchyFadesTheMusclesAroundItUntilTheNextPick()
+	{
+		var host = new TestHost().Run("key Q");
+		Tap(host, host.Screen.Where(r => r.style == "UNCHECKED").First()).Run("wait 3");
+		host.Run("key W", "tap 1000 27", "type biceps");
+		Tap(host, Row(host, "Biceps femoris")).Run("wait 1");
+		Assert.Equal("Biceps femoris", host.Camera.currentTarget.name);
+		Assert.True(TestHost.Part("Quadriceps femoris").renderer.material.color.a < 1);
+		host.Run("tap 1000 27", "type gastro");
+		Tap(host, Row(host, "Gastrocnemius")).Run("wait 1");
+		Assert.Equal(1, TestHost.Part("Quadriceps femoris").renderer.material.color.a);
+		host.NoExceptions();
+	}
+
+	[Theory, MemberData(nameof(Orientations))]
+	public void SearchListsMatchesFromThreeLettersAndATapSelectsAndClears(int width, int height, bool portrait)
+	{
+		var host = Start(width, height, portrait).Run("key W");
+		GUIRecord field = host.Screen.First(r => r.kind == "TextField");
+		Tap(host, field).Run("type pa");
+		Assert.DoesNotContain(host.Screen, r => r.text == "Patella" || r.text == "Parietal bone");
+		host.Run("type t");
+		Assert.Contains(host.Screen, r => r.text == "Patella");
+		Assert.DoesNotContain(host.Screen, r => r.text == "Parietal bone");
+		Tap(host, Row(host, "Patella")).Run("wait 1");
+		Assert.Equal("Patella", host.Camera.currentTarget.name);
+		Assert.Equal("", host.Screen.First(r => r.kind == "TextField").text);
+		host.NoExceptions();
+	}
+
+	[Fact]
+	public void ADragScrollsTheHierarchyList()
+	{
+		var host = Select(Start(480, 800, true), "Frontal bone").Run("key W");
+		float y = Row(host, "Mandible").rect.y;
+		host.Run("drag 240 700 240 710 5");
+		Assert.Equal(y - 40, Row(host, "Mandible").rect.y);
+		Assert.Equal(0, host.Camera.GetXRot());
+	}
+
+	[Theory, MemberData(nameof(Orientations))]
+	public void DataShowsTheSelectedPartsText(int width, int height, bool portrait)
+	{
+		var host = Start(width, height, portrait).Run("key Q", "key E");
+		host.TapOn(TestHost.Get<GUITexture>("AndroidGUI_DataButton"));
+		Assert.True(host.Shows("Select an object first..."));
+		Select(host, "Patella");
+		Assert.Contains(host.Screen, r => r.text == "The patella, or kneecap, is a flat triangular bone at the front of the knee.\nIt lies in the tendon of the quadriceps femoris muscle.");
+		Select(host, "Fibula");
+		Assert.True(host.Shows("No data found"));
+		host.NoExceptions();
+	}
+
+	[Fact]
+	public void ADragScrollsLongDataText()
+	{
+		var host = Select(Start(480, 800, true), "Femur").Run("key Q", "key E");
+		host.TapOn(TestHost.Get<GUITexture>("AndroidGUI_DataButton"));
+		float y = host.Screen.First(r => r.text.StartsWith("The femur")).rect.y;
+		host.Run("drag 240 700 240 710 5");
+		Assert.Equal(y - 40, host.Screen.First(r => r.text.StartsWith("The femur")).rect.y);
+		host.NoExceptions();
+	}
+
+	[Theory, MemberData(nameof(Orientations))]
+	public void SystemsCheckboxesAndLabelsShowAndHideSystems(int width, int height, bool portrait)
+	{
+		var host = Start(width, height, portrait).Run("key Q");
+		Assert.False(TestHost.Part("Masseter").renderer.enabled);
+		Tap(host, host.Screen.Where(r => r.style == "UNCHECKED").First()).Run("wait 3");
+		Assert.True(TestHost.Part("Masseter").renderer.enabled);
+		Assert.NotNull(TestHost.Part("Masseter").GetComponent<MeshCollider>());
+		Tap(host, host.Screen.Where(r => r.style == "CHECKED").Last());
+		Assert.False(TestHost.Part("Masseter").renderer.enabled);
+		Tap(host, Row(host, "Urinary System")).Run("wait 3");
+		Assert.True(TestHost.Part("Kidney").renderer.enabled);
+		Tap(host, Row(host, "Urinary System"));
+		Assert.False(TestHost.Part("Kidney").renderer.enabled);
+		host.NoExceptions();
+	}
+
+	[Fact]
+	public void TheNotDownloadedSystemOpensTheDownloadWarning()
+	{
+		var host = new TestHost().Run("key Q");
+		Tap(host, Row(host, "Nervous System | Not Downloaded"));
+		Assert.True(host.Shows("System Download (Wi-Fi is Recommended) Proceed?"));
+		Tap(host, Row(host, "NO"));
+		Assert.False(host.Shows("Proceed?"));
+		Tap(host, Row(host, "Nervous System | Not Downloaded"));
+		Tap(host, Row(host, "YES")).Run("wait 1");
+		Assert.False(host.Shows("Proceed?"));
+		Assert.False(TestHost.Part("Brain").renderer.enabled);
+		host.NoExceptions();
+	}
+
+	[Fact]
+	public void InTheAdsEditionOnlySkeletalAndMuscularToggleAndTheOthersOfferTheProVersion()
+	{
+		var host = new TestHost(1280, 800, "sceneControl2.sceneControl.adsEdition=true").Run("key Q");
+		Tap(host, Row(host, "Muscular System")).Run("wait 3");
+		Assert.True(TestHost.Part("Masseter").renderer.enabled);
+		Tap(host, host.Screen.First(r => r.text.StartsWith("Urinary System")));
+		Assert.False(TestHost.Part("Kidney").renderer.enabled);
+		Assert.True(host.Shows("PRO?"));
+		Tap(host, Row(host, "NO"));
+		Assert.False(host.Shows("PRO?"));
+		Tap(host, host.Screen.First(r => r.text.StartsWith("Urinary System")));
+		Tap(host, Row(host, "YES"));
+		Assert.True(host.Logged("OpenURL http"));
+		Assert.True(host.Session.Quit);
+	}
+}
