@@ -567,6 +567,7 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
     /// Restores the view and returns the app to viewer mode.
     /// </summary>
     public virtual void QuitQuiz() {
+        SetCurrentQuizState(QuizState.OFF);
         iSceneControl.StartCoroutine(iSceneControl.ResetView());
         iMenu.SetNewAppState(appState.viewer);
     }

@@ -20,8 +20,6 @@ public class ScreenTests
 
 	static GUIRecord Row(TestHost host, string text) { return host.Screen.Last(r => r.kind == "Button" && r.text == text); }
 
-	static TestHost Tap(TestHost host, GUIRecord r) { return host.Run("tap " + (int)(r.rect.x + r.rect.width / 2) + " " + (int)(r.rect.y + r.rect.height / 2)); }
-
 	[Theory, MemberData(nameof(Orientations))]
 	public void HierarchyShowsThePathBrowsesGroupsCyclesGroupStateAndPicksParts(int width, int height, bool portrait)
 	{
@@ -32,13 +30,13 @@ public class ScreenTests
 		// The group's square button, at the right end of its row.
 		GUIRecord thigh = Row(host, "Thigh");
 		GUIRecord square = host.Screen.First(r => r.text == "<tSolidState>" && r.rect.y > thigh.rect.y - 5 && r.rect.y < thigh.rect.y + 5);
-		Tap(host, square);
+		host.TapOn(square);
 		Assert.True(TestHost.Part("Patella").renderer.material.color.a < 1);
 		Assert.Contains(host.Screen, r => r.text == "<tTransparentState>");
-		Tap(host, Row(host, "Lower limb"));
+		host.TapOn(Row(host, "Lower limb"));
 		Assert.Contains(host.Screen, r => r.text == "Leg");
-		Tap(host, Row(host, "Leg"));
-		Tap(host, Row(host, "Tibia")).Run("wait 1");
+		host.TapOn(Row(host, "Leg"));
+		host.TapOn(Row(host, "Tibia")).Run("wait 1");
 		Assert.Equal("Tibia", host.Camera.currentTarget.name);
 		Assert.Equal(TestHost.Part("Tibia").position, host.Camera.targetPosition);
 		host.NoExceptions();
@@ -48,13 +46,13 @@ public class ScreenTests
 	public void PickingAMuscleInTheHierarchyFadesTheMusclesAroundItUntilTheNextPick()
 	{
 		var host = new TestHost().Run("key Q");
-		Tap(host, host.Screen.Where(r => r.style == "UNCHECKED").First()).Run("wait 3");
+		host.TapOn(host.Screen.Where(r => r.style == "UNCHECKED").First()).Run("wait 3");
 		host.Run("key W", "tap 1000 27", "type biceps");
-		Tap(host, Row(host, "Biceps femoris")).Run("wait 1");
+		host.TapOn(Row(host, "Biceps femoris")).Run("wait 1");
 		Assert.Equal("Biceps femoris", host.Camera.currentTarget.name);
 		Assert.True(TestHost.Part("Quadriceps femoris").renderer.material.color.a < 1);
 		host.Run("tap 1000 27", "type gastro");
-		Tap(host, Row(host, "Gastrocnemius")).Run("wait 1");
+		host.TapOn(Row(host, "Gastrocnemius")).Run("wait 1");
 		Assert.Equal(1, TestHost.Part("Quadriceps femoris").renderer.material.color.a);
 		host.NoExceptions();
 	}
@@ -64,12 +62,12 @@ public class ScreenTests
 	{
 		var host = Start(width, height, portrait).Run("key W");
 		GUIRecord field = host.Screen.First(r => r.kind == "TextField");
-		Tap(host, field).Run("type pa");
+		host.TapOn(field).Run("type pa");
 		Assert.DoesNotContain(host.Screen, r => r.text == "Patella" || r.text == "Parietal bone");
 		host.Run("type t");
 		Assert.Contains(host.Screen, r => r.text == "Patella");
 		Assert.DoesNotContain(host.Screen, r => r.text == "Parietal bone");
-		Tap(host, Row(host, "Patella")).Run("wait 1");
+		host.TapOn(Row(host, "Patella")).Run("wait 1");
 		Assert.Equal("Patella", host.Camera.currentTarget.name);
 		Assert.Equal("", host.Screen.First(r => r.kind == "TextField").text);
 		host.NoExceptions();
@@ -114,14 +112,14 @@ public class ScreenTests
 	{
 		var host = Start(width, height, portrait).Run("key Q");
 		Assert.False(TestHost.Part("Masseter").renderer.enabled);
-		Tap(host, host.Screen.Where(r => r.style == "UNCHECKED").First()).Run("wait 3");
+		host.TapOn(host.Screen.Where(r => r.style == "UNCHECKED").First()).Run("wait 3");
 		Assert.True(TestHost.Part("Masseter").renderer.enabled);
 		Assert.NotNull(TestHost.Part("Masseter").GetComponent<MeshCollider>());
-		Tap(host, host.Screen.Where(r => r.style == "CHECKED").Last());
+		host.TapOn(host.Screen.Where(r => r.style == "CHECKED").Last());
 		Assert.False(TestHost.Part("Masseter").renderer.enabled);
-		Tap(host, Row(host, "Urinary System")).Run("wait 3");
+		host.TapOn(Row(host, "Urinary System")).Run("wait 3");
 		Assert.True(TestHost.Part("Kidney").renderer.enabled);
-		Tap(host, Row(host, "Urinary System"));
+		host.TapOn(Row(host, "Urinary System"));
 		Assert.False(TestHost.Part("Kidney").renderer.enabled);
 		host.NoExceptions();
 	}
@@ -130,12 +128,12 @@ public class ScreenTests
 	public void TheNotDownloadedSystemOpensTheDownloadWarning()
 	{
 		var host = new TestHost().Run("key Q");
-		Tap(host, Row(host, "Nervous System | Not Downloaded"));
+		host.TapOn(Row(host, "Nervous System | Not Downloaded"));
 		Assert.True(host.Shows("System Download (Wi-Fi is Recommended) Proceed?"));
-		Tap(host, Row(host, "NO"));
+		host.TapOn(Row(host, "NO"));
 		Assert.False(host.Shows("Proceed?"));
-		Tap(host, Row(host, "Nervous System | Not Downloaded"));
-		Tap(host, Row(host, "YES")).Run("wait 1");
+		host.TapOn(Row(host, "Nervous System | Not Downloaded"));
+		host.TapOn(Row(host, "YES")).Run("wait 1");
 		Assert.False(host.Shows("Proceed?"));
 		Assert.False(TestHost.Part("Brain").renderer.enabled);
 		host.NoExceptions();
@@ -145,15 +143,15 @@ public class ScreenTests
 	public void InTheAdsEditionOnlySkeletalAndMuscularToggleAndTheOthersOfferTheProVersion()
 	{
 		var host = new TestHost(1280, 800, "sceneControl2.sceneControl.adsEdition=true").Run("key Q");
-		Tap(host, Row(host, "Muscular System")).Run("wait 3");
+		host.TapOn(Row(host, "Muscular System")).Run("wait 3");
 		Assert.True(TestHost.Part("Masseter").renderer.enabled);
-		Tap(host, host.Screen.First(r => r.text.StartsWith("Urinary System")));
+		host.TapOn(host.Screen.First(r => r.text.StartsWith("Urinary System")));
 		Assert.False(TestHost.Part("Kidney").renderer.enabled);
 		Assert.True(host.Shows("PRO?"));
-		Tap(host, Row(host, "NO"));
+		host.TapOn(Row(host, "NO"));
 		Assert.False(host.Shows("PRO?"));
-		Tap(host, host.Screen.First(r => r.text.StartsWith("Urinary System")));
-		Tap(host, Row(host, "YES"));
+		host.TapOn(host.Screen.First(r => r.text.StartsWith("Urinary System")));
+		host.TapOn(Row(host, "YES"));
 		Assert.True(host.Logged("OpenURL http"));
 		Assert.True(host.Session.Quit);
 	}

@@ -44,12 +44,15 @@ public class TestHost
 
 	public bool Shows(string text) { return GUI.LastFrame.Any(r => r.text.Contains(text)); }
 
-	public GUIRecord Control(string text) { return GUI.LastFrame.First(r => r.text.Contains(text)); }
+	// The first control with this text, else the first whose text holds it.
+	public GUIRecord Control(string text) { return GUI.LastFrame.FirstOrDefault(r => r.text == text) ?? GUI.LastFrame.First(r => r.text.Contains(text)); }
 
-	// Taps the middle of the first control whose text holds the given text.
-	public TestHost TapOn(string text)
+	// Taps the middle of the control with the given text (see Control).
+	public TestHost TapOn(string text) { return TapOn(Control(text)); }
+
+	public TestHost TapOn(GUIRecord control)
 	{
-		Rect r = Control(text).rect;
+		Rect r = control.rect;
 		return Run("tap " + (int)(r.x + r.width / 2) + " " + (int)(r.y + r.height / 2));
 	}
 

@@ -1,5 +1,5 @@
-// Stand-in for the game engine: WWW as a real HTTP GET (HttpClient, which follows the standard HTTP proxy
-// setting), and asset bundles, of which this stand-in has none.
+// Stand-in for the game engine: WWW as a real HTTP GET (HttpClient, through the standard HTTP proxy setting
+// when it is set), and asset bundles, of which this stand-in has none.
 using System;
 using System.Net;
 using System.Net.Http;
@@ -9,14 +9,16 @@ namespace UnityEngine
 {
     public class WWW : YieldInstruction
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<byte[]> request;
         public string url { get; private set; }
 
         public WWW(string url)
         {
             this.url = url;
-            request = client.GetByteArrayAsync(url);
+            // The standard proxy setting, read at each request.
+            string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY");
+            var handler = new HttpClientHandler { UseProxy = proxy != null, Proxy = proxy == null ? null : new WebProxy(proxy) };
+            request = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) }.GetByteArrayAsync(url);
         }
 
         public bool isDone { get { return request.IsCompleted; } }

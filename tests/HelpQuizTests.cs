@@ -1,0 +1,165 @@
+// Help (links, controls, options, feedback to the server stand-in) and the Quiz, from the start.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class HelpQuizTests
+{
+	static TestHost Help(int width = 1280, int height = 800, bool portrait = false)
+	{
+		var host = new TestHost(width, height, "sceneControl2.sceneControl.inPortrait=" + portrait);
+		return host.TapOn(TestHost.Get<GUITexture>("AndroidGUI_HelpButton"));
+	}
+
+	[Fact]
+	public void EachHelpLinkOpensItsAddressAndQuits()
+	{
+		foreach (string link in new[] { "Facebook", "Rate App", "Twitter", "www.app-vendor.example", "Desktop Version" })
+		{
+			var host = Help().TapOn(link);
+			Assert.Single(host.Output, l => l.StartsWith("OpenURL http"));
+			Assert.True(host.Session.Quit);
+		}
+	}
+
+	[Fact]
+	public void ControlsListTheCommandsInLandscapeAndOpenTheOverlayInPortrait()
+	{
+		var host = Help().TapOn("Controls");
+		Assert.True(host.Shows("Camera Rotate Left/Right"));
+		host.TapOn("Go Back");
+		Assert.True(host.Shows("Send Feedback"));
+
+		host = Help(480, 800, true).TapOn("Controls");
+		Assert.True(host.Shows("<tCameraHelp>"));
+		Assert.Equal("ANDROID_HELP_BUTTON_ACTIVE", host.Screen.Last(r => r.text == "Camera").style);
+		host.TapOn("Controls");
+		Assert.True(host.Shows("Rotate Left\nRotate Right"));
+		Assert.False(host.Shows("<tCameraHelp>"));
+		host.TapOn("Camera");
+		Assert.True(host.Shows("<tCameraHelp>"));
+		host.TapOn("Go Back");
+		Assert.False(host.Shows("<tCameraHelp>"));
+		host.NoExceptions();
+	}
+
+	[Fact]
+	public void TheFpsOptionTogglesTheFpsLabelAndItsOwnText()
+	{
+		var host = Help().TapOn("Options");
+		Assert.False(host.Shows(" FPS: "));
+		host.TapOn("FPS [OFF]").Run("frames 1");
+		Assert.True(host.Shows(" FPS: 30.00"));
+		Assert.True(host.Shows("FPS [ON]"));
+		host.TapOn("FPS [ON]").Run("frames 1");
+		Assert.False(host.Shows(" FPS: "));
+		Assert.True(host.Shows("FPS [OFF]"));
+	}
+
+	[Fact]
+	public void FeedbackIsSentToTheServerStandInOrRefusedWhenEmpty()
+	{
+		string file = Path.GetTempFileName();
+		var server = new VendorServer(0, file);
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + server.Port);
+		try
+		{
+			var host = Help().TapOn("Send Feedback").TapOn("Send Feedback");
+			GUIRecord area = host.Screen.First(r => r.kind == "TextArea");
+			string inArea = "tap " + (int)(area.rect.x + 10) + " " + (int)(area.rect.y + 10);
+			Assert.Equal("Message empty", area.text);
+			host.Run("wait 4.5", inArea, "type x", "frames 1");
+			Assert.Equal("Message empty", host.Screen.First(r => r.kind == "TextArea").text);
+			host.Run("wait 1", "type x");
+			Assert.Equal("Message emptyx", host.Screen.First(r => r.kind == "TextArea").text);
+			Assert.Equal("", File.ReadAllText(file));
+
+			host = Help().TapOn("Send Feedback").Run(inArea, "type Great app & more bones");
+			host.TapOn("Send Feedback");
+			for (int i = 0; i < 100 && !host.Shows("Thank you!"); i++) System.Threading.Thread.Sleep(20);
+			host.Run("frames 2");
+			Assert.True(host.Shows("Thank you!"));
+			Assert.Equal("Great-app-&-more-bones\n", File.ReadAllText(file));
+			host.Run("wait 5.1");
+			Assert.False(host.Shows("Thank you!"));
+			host.NoExceptions();
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("http_proxy", null);
+			server.Stop();
+			File.Delete(file);
+		}
+	}
+}
+
+public class QuizTests
+{
+	static MainCamera Camera { get { return TestHost.Get<MainCamera>("MainCamera"); } }
+
+	// Chooses the marked part's name among the answers.
+	static TestHost AnswerRight(TestHost host)
+	{
+		return host.TapOn(host.Screen.First(r => r.text == Camera.currentTarget.name && r.style == "HierarchyWhiteLabel"));
+	}
+
+	[Fact]
+	public void TheQuizMarksAVisiblePartAndListsItsNameAmongTheAnswers()
+	{
+		var host = new TestHost().TapOn(TestHost.Get<GUITexture>("AndroidGUI_QuizButton")).Run("wait 1.5");
+		Transform target = Camera.currentTarget;
+		Assert.Equal("skeletalSystem", target.tag);
+		Assert.True(target.renderer.enabled);
+		Assert.Equal(target.position, Camera.targetPosition);
+		string[] answers = host.Screen.Where(r => r.style == "HierarchyWhiteLabel").Select(r => r.text).ToArray();
+		Assert.Equal(6, answers.Length);
+		Assert.Contains(target.name, answers);
+		Assert.True(host.Shows("PAN AND SELECTION\nDISABLED IN QUIZ"));
+		host.Run("wait 5");
+		Assert.False(host.Shows("DISABLED IN QUIZ"));
+		host.NoExceptions();
+	}
+
+	[Fact]
+	public void InTheQuizTapsSelectNothingAndTheToolbarResetDoesNothing()
+	{
+		var host = new TestHost().TapOn(TestHost.Get<GUITexture>("AndroidGUI_QuizButton")).Run("wait 1.5");
+		Transform target = Camera.currentTarget;
+		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(target.position);
+		host.Run("drag2 640 400 700 400 5", "tap " + (int)p.x + " " + (int)(UnityEngine.Screen.height - p.y + 2));
+		Assert.Equal(target, Camera.currentTarget);
+		Assert.False(Camera.enteredPan);
+		host.TapOn("<tResetBtn_OFF>").Run("wait 1");
+		Assert.Equal(target, Camera.currentTarget);
+	}
+
+	[Fact]
+	public void TenQuestionsAreScoredThenTryAgainOrQuit()
+	{
+		var host = new TestHost().TapOn(TestHost.Get<GUITexture>("AndroidGUI_QuizButton")).Run("wait 1.5");
+		host.TapOn("Next  1 / 10");
+		Assert.True(host.Shows("Please Choose Answer"));
+		AnswerRight(host).TapOn("Next  1 / 10").Run("wait 1.5");
+		Assert.True(host.Shows("Next  2 / 10"));
+		host.TapOn("Reset").Run("wait 1.5");
+		Assert.True(host.Shows("Next  1 / 10"));
+		for (int q = 1; q < 10; q++)
+		{
+			if (q % 3 == 0) host.TapOn(host.Screen.First(r => r.text != Camera.currentTarget.name && r.style == "HierarchyWhiteLabel"));
+			else AnswerRight(host);
+			host.TapOn("Next  " + q + " / 10").Run("wait 1.5");
+		}
+		AnswerRight(host).TapOn("Finish 10 / 10");
+		Assert.True(host.Shows("Your Score: 7"));
+		host.TapOn("Try Again?").Run("wait 1.5");
+		Assert.True(host.Shows("Next  1 / 10"));
+		for (int q = 1; q < 10; q++) AnswerRight(host).TapOn("Next  " + q + " / 10").Run("wait 1.5");
+		AnswerRight(host).TapOn("Finish 10 / 10").TapOn("Quit Quiz?").Run("wait 1.5");
+		Assert.Equal(1, TestHost.Get<AndroidGUI_MenuScript>("AndroidGUI_Menu").GetCurrentAppState());
+		Assert.Equal("Center", Camera.currentTarget.name);
+		Assert.False(host.Shows("Name of the marked object?"));
+		host.NoExceptions();
+	}
+}
