@@ -187,7 +187,10 @@ public static class Scenes
 
 		GameObject banner = Make("Android_GUIBanner");
 		Add<Android_GUIBannerScript>(banner);
-		Add<ProtectionSystemScript>(Make("ProtectionSystem"));
+		var protection = Add<ProtectionSystemScript>(Make("ProtectionSystem"));
+		protection.appName = "viewer.unity3d";
+		protection.absoluteDomainName = "http://www.anatomy-vendor.example/viewer.html";
+		protection.relativeDomainName = "viewer.html";
 		Add<VersionScript>(Make("Version")).version_string = "v1.0 (Android)";
 
 		GameObject root = Make("ROOT");

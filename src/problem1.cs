@@ -7,12 +7,12 @@ public class problem1 : MonoBehaviour {
 
     public virtual void Start () {
 		this.sum = 0;
-		// Each i below 1000 is added once for each of the divisors 3 and 5 that divide it.
+		// Each i below 1000 that 3 or 5 divides is added once.
 		for (int i = 0; i < 1000; i++) {
 			if(i%3==0)
 				this.sum+=i;
 
-			if(i%5==0)
+			else if(i%5==0)
 				this.sum+=i;
 		}
 	}

@@ -15,6 +15,7 @@ public class TestHost
 	public TestHost(int width = 1280, int height = 800, params string[] settings)
 	{
 		Application.platform = RuntimePlatform.Android;
+		Application.srcValue = Application.absoluteURL = "";
 		Scenes.Settings.Clear();
 		foreach (string s in settings)
 		{
