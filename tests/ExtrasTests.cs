@@ -1,7 +1,5 @@
 // Splash, banner, page protection, version label and the small scripts, from the start.
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -101,22 +99,13 @@ public class ExtrasTests
 	[Fact]
 	public void TheImageScriptDownloadsAScreenSizedImageFromTheServerStandInAndDrawsIt()
 	{
-		string file = Path.GetTempFileName();
-		var server = new VendorServer(0, file);
-		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + server.Port);
-		try
+		TestHost.WithVendorServer(file =>
 		{
 			var host = new TestHost().Run("add Picture GUIImageControlScript");
 			var script = TestHost.Get<GUIImageControlScript>("Picture");
 			for (int i = 0; i < 200 && !script.show; i++) { System.Threading.Thread.Sleep(20); host.Run("frames 1"); }
 			Assert.Equal(1280, script.image.width);
 			Assert.Contains(host.Screen, r => r.kind == "Texture" && r.rect.width == 1280 && r.rect.height == 800);
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("http_proxy", null);
-			server.Stop();
-			File.Delete(file);
-		}
+		});
 	}
 }

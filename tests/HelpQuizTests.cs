@@ -1,5 +1,4 @@
 // Help (links, controls, options, feedback to the server stand-in) and the Quiz, from the start.
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -61,10 +60,7 @@ public class HelpQuizTests
 	[Fact]
 	public void FeedbackIsSentToTheServerStandInOrRefusedWhenEmpty()
 	{
-		string file = Path.GetTempFileName();
-		var server = new VendorServer(0, file);
-		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + server.Port);
-		try
+		TestHost.WithVendorServer(file =>
 		{
 			var host = Help().TapOn("Send Feedback").TapOn("Send Feedback");
 			GUIRecord area = host.Screen.First(r => r.kind == "TextArea");
@@ -78,20 +74,13 @@ public class HelpQuizTests
 
 			host = Help().TapOn("Send Feedback").Run(inArea, "type Great app & more bones");
 			host.TapOn("Send Feedback");
-			for (int i = 0; i < 100 && !host.Shows("Thank you!"); i++) System.Threading.Thread.Sleep(20);
-			host.Run("frames 2");
+			for (int i = 0; i < 200 && !host.Shows("Thank you!"); i++) { System.Threading.Thread.Sleep(20); host.Run("frames 1"); }
 			Assert.True(host.Shows("Thank you!"));
 			Assert.Equal("Great-app-&-more-bones\n", File.ReadAllText(file));
 			host.Run("wait 5.1");
 			Assert.False(host.Shows("Thank you!"));
 			host.NoExceptions();
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("http_proxy", null);
-			server.Stop();
-			File.Delete(file);
-		}
+		});
 	}
 }
 

@@ -1,5 +1,7 @@
 // Test helper: starts the program as the host does (splash, then the main scene) and reaches into its scene.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -67,4 +69,20 @@ public class TestHost
 	public bool Logged(string text) { return Output.Any(l => l.Contains(text)); }
 
 	public void NoExceptions() { Assert.DoesNotContain(Output, l => l.Contains("Exception")); }
+
+	// Runs the body with the vendor server stand-in on a free port and the proxy setting pointing
+	// at it; the body gets the server's feedback file.
+	public static void WithVendorServer(Action<string> body)
+	{
+		string file = Path.GetTempFileName();
+		var server = new VendorServer(0, file);
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + server.Port);
+		try { body(file); }
+		finally
+		{
+			Environment.SetEnvironmentVariable("http_proxy", null);
+			server.Stop();
+			File.Delete(file);
+		}
+	}
 }
