@@ -84,7 +84,7 @@ public class MainCamera : MonoBehaviour
 	void OneFinger (Touch touch)
 	{
 		if (touch.phase == TouchPhase.Began) {
-			touchOnGUI = OnGUI (touch.position);
+			touchOnGUI = OverGUI (touch.position);
 			touchMoved = false;
 		}
 		if (iZoomIn.ZoomInButton.enabled && iZoomIn.ZoomInButtonRect.Contains (touch.position))
@@ -127,7 +127,7 @@ public class MainCamera : MonoBehaviour
 
 	// The GUI areas, counted from the top-left, and the GUITexture buttons. An open screen's side
 	// panel lies where the help panel does.
-	bool OnGUI (Vector2 touch)
+	bool OverGUI (Vector2 touch)
 	{
 		Vector2 point = new Vector2 (touch.x, Screen.height - touch.y);
 		if (iMenu.GetMenuAreaRect ().Contains (point) || iTools.GetRect ().Contains (point)
@@ -173,7 +173,7 @@ public class MainCamera : MonoBehaviour
 
 	public virtual IEnumerator AndroidRotateX (int angle)
 	{
-		return Turn (angle, yRot);
+		return RotateX (angle);
 	}
 
 	// Turns the pitch to the asked angle, and the yaw to the given one.
