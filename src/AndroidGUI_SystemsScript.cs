@@ -564,9 +564,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 									}
 									else
 									{
-										// In this portrait path, the checkbox unhides the system
-										// without preparing colliders, even when hasColliders is
-										// false. Only the label button calls AddColliders.
 										iSceneControl.UnhideSystem(i);
 										iSceneControl.StartCoroutine(iSceneControl.ResetView());
 									}
