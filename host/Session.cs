@@ -73,8 +73,8 @@ public class Session
 				{
 					Vector2 p = ToScreen(F(a[1]), F(a[2]));
 					GUI.Click(new Vector2(F(a[1]), F(a[2])));
-					Frame(NewTouch(0, p, Vector2.zero, TouchPhase.Began));
-					Frame(NewTouch(0, p, Vector2.zero, TouchPhase.Ended));
+					Frame(NewTouch(p, Vector2.zero, TouchPhase.Began));
+					Frame(NewTouch(p, Vector2.zero, TouchPhase.Ended));
 					Frame();
 					break;
 				}
@@ -100,9 +100,9 @@ public class Session
 		Flush();
 	}
 
-	static Touch NewTouch(int finger, Vector2 position, Vector2 delta, TouchPhase phase)
+	static Touch NewTouch(Vector2 position, Vector2 delta, TouchPhase phase)
 	{
-		return new Touch { fingerId = finger, position = position, deltaPosition = delta, deltaTime = Time.deltaTime, tapCount = 1, phase = phase };
+		return new Touch { position = position, deltaPosition = delta, phase = phase };
 	}
 
 	// Fingers at offsets around a moving point. Offsets are pixels side by side, or (for a pinch)
@@ -116,17 +116,17 @@ public class Session
 			float spread = pinch ? (d1 + (d2 - d1) * t) * offsets[i] : offsets[i];
 			return ToScreen(x1 + (x2 - x1) * t + spread, y1 + (y2 - y1) * t);
 		};
-		Frame(offsets.Select((o, i) => NewTouch(i, at(i, 0), Vector2.zero, TouchPhase.Began)).ToArray());
+		Frame(offsets.Select((o, i) => NewTouch(at(i, 0), Vector2.zero, TouchPhase.Began)).ToArray());
 		for (int step = 1; step <= n && !Quit; step++)
 		{
 			float t0 = (step - 1f) / n, t1 = (float)step / n;
 			Frame(offsets.Select((o, i) =>
 			{
 				Vector2 delta = at(i, t1) - at(i, t0);
-				return NewTouch(i, at(i, t1), delta, delta == Vector2.zero ? TouchPhase.Stationary : TouchPhase.Moved);
+				return NewTouch(at(i, t1), delta, delta == Vector2.zero ? TouchPhase.Stationary : TouchPhase.Moved);
 			}).ToArray());
 		}
-		Frame(offsets.Select((o, i) => NewTouch(i, at(i, 1), Vector2.zero, TouchPhase.Ended)).ToArray());
+		Frame(offsets.Select((o, i) => NewTouch(at(i, 1), Vector2.zero, TouchPhase.Ended)).ToArray());
 		Frame();
 	}
 
@@ -151,7 +151,7 @@ public class Session
 		var s = new StringBuilder();
 		foreach (GUIRecord r in GUI.LastFrame) s.AppendLine(r.ToString());
 		foreach (GUITexture t in Engine.Objects.SelectMany(o => o.GetComponentsInChildren<GUITexture>().Where(g => g.gameObject == o)))
-			if (t.enabled && t.gameObject.activeInHierarchy)
+			if (t.enabled)
 				s.AppendLine("GUITexture " + t.pixelInset + " <" + (t.texture == null ? "" : t.texture.name) + "> " + t.name);
 		s.Append(State());
 		return s.ToString();

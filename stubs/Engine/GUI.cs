@@ -11,7 +11,6 @@ namespace UnityEngine
     public class GUIContent
     {
         public string text = "";
-        public Texture image;
         public GUIContent(string text) { this.text = text ?? ""; }
     }
 
@@ -60,9 +59,7 @@ namespace UnityEngine
         static string typed;
 
         public static List<GUIRecord> LastFrame { get; private set; } = new List<GUIRecord>();
-        public static Color color = Color.white;
         public static bool enabled = true;
-        public static int depth;
 
         // The host's input for the next pass: a click at a GUI point, typed text for the focused field.
         public static void Click(Vector2 point) { pendingClick = point; }
@@ -114,31 +111,18 @@ namespace UnityEngine
 
         public static void Label(Rect r, string text) { Record("Label", r, text, null); }
         public static void Label(Rect r, string text, GUIStyle style) { Record("Label", r, text, style); }
-        public static void Label(Rect r, GUIContent content, GUIStyle style) { Record("Label", r, content.text, style); }
-        public static void Label(Rect r, Texture image) { Record("Label", r, "<" + Name(image) + ">", null); }
-        public static void Label(Rect r, Texture image, GUIStyle style) { Record("Label", r, "<" + Name(image) + ">", style); }
         public static void Box(Rect r, string text) { Record("Box", r, text, null); }
         public static void Box(Rect r, string text, GUIStyle style) { Record("Box", r, text, style); }
-        public static void Box(Rect r, Texture image) { Record("Box", r, "<" + Name(image) + ">", null); }
         public static void DrawTexture(Rect r, Texture image) { Record("Texture", r, "<" + Name(image) + ">", null); }
-        public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { DrawTexture(r, image); }
-        public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) { DrawTexture(r, image); }
         public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect) { DrawTexture(r, image); }
 
         public static bool Button(Rect r, string text, GUIStyle style) { controlId++; return Hit(Record("Button", r, text, style)) && enabled; }
         public static bool Button(Rect r, string text) { return Button(r, text, null); }
         public static bool Button(Rect r, Texture image) { return Button(r, "<" + Name(image) + ">", null); }
         public static bool Button(Rect r, Texture image, GUIStyle style) { return Button(r, "<" + Name(image) + ">", style); }
-        public static bool Button(Rect r, GUIContent content) { return Button(r, content.text, null); }
-        public static bool Button(Rect r, GUIContent content, GUIStyle style) { return Button(r, content.text, style); }
 
         public static string TextField(Rect r, string text, int maxLength, GUIStyle style) { return Editable("TextField", r, text, maxLength, style); }
-        public static string TextField(Rect r, string text, int maxLength) { return Editable("TextField", r, text, maxLength, null); }
-        public static string TextField(Rect r, string text) { return Editable("TextField", r, text, int.MaxValue, null); }
-        public static string TextField(Rect r, string text, GUIStyle style) { return Editable("TextField", r, text, int.MaxValue, style); }
         public static string TextArea(Rect r, string text, int maxLength) { return Editable("TextArea", r, text, maxLength, null); }
-        public static string TextArea(Rect r, string text) { return Editable("TextArea", r, text, int.MaxValue, null); }
-        public static string TextArea(Rect r, string text, int maxLength, GUIStyle style) { return Editable("TextArea", r, text, maxLength, style); }
 
         // A click gives the field the keyboard; typed text goes to the field that has it.
         static string Editable(string kind, Rect r, string text, int maxLength, GUIStyle style)
@@ -194,6 +178,5 @@ namespace UnityEngine
         }
 
         public static void DragWindow(Rect r) { }
-        public static void DragWindow() { }
     }
 }

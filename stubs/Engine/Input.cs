@@ -10,17 +10,14 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
-        public float deltaTime;
-        public int tapCount;
         public TouchPhase phase;
     }
 
     public static class Input
     {
-        static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+        static readonly bool[] held = new bool[3], down = new bool[3];
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
         public static Touch[] touches { get; private set; } = new Touch[0];
@@ -31,9 +28,7 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button) { return held[button]; }
         public static bool GetMouseButtonDown(int button) { return down[button]; }
-        public static bool GetMouseButtonUp(int button) { return up[button]; }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static bool GetKeyDown(string key) { return keysDown.Any(k => k.ToString().ToLowerInvariant() == key.ToLowerInvariant()); }
 
         // The host's input for the next frame. Touches also press mouse button 0, as on a phone.
         public static void SetTouches(params Touch[] frameTouches)
@@ -47,7 +42,6 @@ namespace UnityEngine
         public static void SetMouse(int button, bool pressed, Vector3 position)
         {
             down[button] = pressed && !held[button];
-            up[button] = !pressed && held[button];
             held[button] = pressed;
             mousePosition = position;
         }
@@ -57,7 +51,7 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             keysDown.Clear();
-            for (int i = 0; i < 3; i++) { down[i] = false; up[i] = false; }
+            for (int i = 0; i < 3; i++) down[i] = false;
         }
     }
 
@@ -66,7 +60,6 @@ namespace UnityEngine
     {
         public Rect pixelInset;
         public Texture texture;
-        public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-        public bool HitTest(Vector3 screenPosition) { return enabled && gameObject.activeInHierarchy && pixelInset.Contains(screenPosition); }
+        public bool HitTest(Vector3 screenPosition) { return enabled && pixelInset.Contains(screenPosition); }
     }
 }

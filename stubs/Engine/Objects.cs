@@ -42,15 +42,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Component
         {
-            return Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().Where(c => !c.destroyed).ToArray();
-        }
-
-        public static void Destroy(Object o)
-        {
-            if (!o) return;
-            if (o is GameObject go) go.DestroyTree();
-            else if (o is Component c) c.gameObject.RemoveComponent(c);
-            o.destroyed = true;
+            return Engine.Objects.SelectMany(o => o.components).OfType<T>().Where(c => !c.destroyed).ToArray();
         }
     }
 
@@ -111,7 +103,6 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-        public Component AddComponent(string type) { return AddComponent(Engine.FindType(type)); }
 
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 
@@ -135,31 +126,11 @@ namespace UnityEngine
             foreach (Transform child in t.children.ToArray()) Collect(child, type, found);
         }
 
-        public void SetActive(bool value) { activeSelf = value; }
-        public bool activeSelf { get; private set; } = true;
-        public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(o => o.name == name); }
 
-        public static GameObject Find(string name)
-        {
-            if (name.Contains("/"))
-            {
-                string[] path = name.Trim('/').Split('/');
-                Transform t = Engine.Objects.Where(o => o.activeInHierarchy && o.transform.parent == null && o.name == path[0]).Select(o => o.transform).FirstOrDefault();
-                for (int i = 1; t != null && i < path.Length; i++) t = t.Find(path[i]);
-                return t == null ? null : t.gameObject;
-            }
-            return Engine.Objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
-        }
+        public static GameObject FindWithTag(string tag) { return Engine.Objects.FirstOrDefault(o => o.tag == tag); }
 
-        public static GameObject FindWithTag(string tag) { return Engine.Objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag); }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Objects.Where(o => o.activeInHierarchy && o.tag == tag).ToArray(); }
-
-        internal void RemoveComponent(Component c)
-        {
-            components.Remove(c);
-            c.destroyed = true;
-        }
+        public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Objects.Where(o => o.tag == tag).ToArray(); }
 
         internal void DestroyTree()
         {
@@ -211,10 +182,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
-        public Transform Find(string name) { return children.FirstOrDefault(c => c.name == name); }
-        public Transform root { get { return parent == null ? this : parent.root; } }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         public Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); } }
@@ -231,9 +198,6 @@ namespace UnityEngine
             set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
 
@@ -246,11 +210,7 @@ namespace UnityEngine
             return new Vector3(local.x / s.x, local.y / s.y, local.z / s.z);
         }
 
-        public void Translate(Vector3 v) { position = position + rotation * v; }
-        public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void LookAt(Vector3 target) { if (target != position) rotation = Quaternion.LookRotation(target - position); }
-        public void LookAt(Transform target) { LookAt(target.position); }
     }
 
     // What the engine's serializer gives a component's public fields before Awake.

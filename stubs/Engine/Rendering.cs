@@ -94,7 +94,6 @@ namespace UnityEngine
         public void SetVertexCount(int count) { }
         public void SetPosition(int index, Vector3 position) { }
         public void SetWidth(float start, float end) { }
-        public void SetColors(Color start, Color end) { }
     }
 
     public class TextMesh : Component
@@ -126,7 +125,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider> Live()
         {
-            return Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed);
+            return Engine.Objects.SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed);
         }
 
         public static Collider[] OverlapSphere(Vector3 center, float radius)
@@ -140,7 +139,6 @@ namespace UnityEngine
             }).ToArray();
         }
 
-        public static Collider[] OverlapSphere(Vector3 center, float radius, int layerMask) { return OverlapSphere(center, radius); }
 
         public static RaycastHit[] RaycastAll(Ray ray, float distance)
         {
@@ -153,7 +151,6 @@ namespace UnityEngine
             return hits.OrderBy(h => h.distance).ToArray();
         }
 
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity); }
 
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance) { return RaycastAll(new Ray(origin, direction), distance); }
 
@@ -192,7 +189,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView = 60;
-        public float nearClipPlane = 0.01f;
 
         public static Camera main
         {
@@ -241,10 +237,7 @@ namespace UnityEngine
         public const int LINES = 1;
         public static void Begin(int mode) { }
         public static void End() { }
-        public static void Vertex(Vector3 v) { }
         public static void Vertex3(float x, float y, float z) { }
         public static void Color(Color c) { }
-        public static void PushMatrix() { }
-        public static void PopMatrix() { }
     }
 }
