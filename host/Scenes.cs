@@ -59,10 +59,8 @@ public static class Scenes
 
 	public static bool Has(string name) { return name == Splash || name == Main; }
 
-	// Engine.SceneBuilder: "?name" only asks whether the scene exists.
 	public static bool Build(string name)
 	{
-		if (name.StartsWith("?")) return Has(name.Substring(1));
 		if (name == Splash) BuildSplash();
 		else if (name == Main) BuildMain();
 		else return false;

@@ -23,6 +23,7 @@ public class Session
 		Engine.QuitRequested = false;
 		Engine.Output = Log;
 		Engine.SceneBuilder = Scenes.Build;
+		Engine.SceneExists = Scenes.Has;
 		Engine.LoadScene(Scenes.Splash, false);
 	}
 
