@@ -88,6 +88,9 @@ public class QuizTests
 {
 	static MainCamera Camera { get { return TestHost.Get<MainCamera>("MainCamera"); } }
 
+	// Opens the quiz from the menu; its first question takes a second.
+	static TestHost OpenQuiz() { return new TestHost().TapOn(TestHost.Get<GUITexture>("AndroidGUI_QuizButton")).Run("wait 1.5"); }
+
 	// Chooses the marked part's name among the answers.
 	static TestHost AnswerRight(TestHost host)
 	{
@@ -97,7 +100,7 @@ public class QuizTests
 	[Fact]
 	public void TheQuizMarksAVisiblePartAndListsItsNameAmongTheAnswers()
 	{
-		var host = new TestHost().TapOn(TestHost.Get<GUITexture>("AndroidGUI_QuizButton")).Run("wait 1.5");
+		var host = OpenQuiz();
 		Transform target = Camera.currentTarget;
 		Assert.Equal("skeletalSystem", target.tag);
 		Assert.True(target.renderer.enabled);
@@ -114,20 +117,27 @@ public class QuizTests
 	[Fact]
 	public void InTheQuizTapsSelectNothingAndTheToolbarResetDoesNothing()
 	{
-		var host = new TestHost().TapOn(TestHost.Get<GUITexture>("AndroidGUI_QuizButton")).Run("wait 1.5");
+		var host = OpenQuiz();
 		Transform target = Camera.currentTarget;
-		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(target.position);
-		host.Run("drag2 640 400 700 400 5", "tap " + (int)p.x + " " + (int)(UnityEngine.Screen.height - p.y + 2));
-		Assert.Equal(target, Camera.currentTarget);
+		host.Run("drag2 640 400 700 400 5");
+		// Another part that a tap outside the quiz would pick.
+		Transform other = GameObject.FindGameObjectsWithTag("skeletalSystem").Select(o => o.transform).First(t =>
+		{
+			Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(t.position);
+			return t != target && p.x > 300 && p.x < 800 && p.y > 100 && p.y < 700
+				&& Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(p), out RaycastHit hit) && hit.transform == t;
+		});
+		host.Run("tap " + TestHost.At(other.position));
+		Assert.Same(target, Camera.currentTarget);
 		Assert.False(Camera.enteredPan);
 		host.TapOn("<tResetBtn_OFF>").Run("wait 1");
-		Assert.Equal(target, Camera.currentTarget);
+		Assert.Same(target, Camera.currentTarget);
 	}
 
 	[Fact]
 	public void TenQuestionsAreScoredThenTryAgainOrQuit()
 	{
-		var host = new TestHost().TapOn(TestHost.Get<GUITexture>("AndroidGUI_QuizButton")).Run("wait 1.5");
+		var host = OpenQuiz();
 		host.TapOn("Next  1 / 10");
 		Assert.True(host.Shows("Please Choose Answer"));
 		AnswerRight(host).TapOn("Next  1 / 10").Run("wait 1.5");

@@ -12,18 +12,12 @@ public class ScreenTests
 		return new TestHost(width, height, settings.Append("sceneControl2.sceneControl.inPortrait=" + portrait).ToArray());
 	}
 
-	static TestHost Select(TestHost host, string part)
-	{
-		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(TestHost.Part(part).position);
-		return host.Run("tap " + (int)p.x + " " + (int)(UnityEngine.Screen.height - p.y), "wait 1");
-	}
-
 	static GUIRecord Row(TestHost host, string text) { return host.Screen.Last(r => r.kind == "Button" && r.text == text); }
 
 	[Theory, MemberData(nameof(Orientations))]
 	public void HierarchyShowsThePathBrowsesGroupsCyclesGroupStateAndPicksParts(int width, int height, bool portrait)
 	{
-		var host = Select(Start(width, height, portrait), "Femur").Run("key W");
+		var host = Start(width, height, portrait).Select("Femur").Run("key W");
 		string[] rows = host.Screen.Where(r => r.kind == "Button" && r.style.StartsWith("ANDROID_")).Select(r => r.text).ToArray();
 		Assert.Equal(new[] { "Skeletal System", "Lower limb", "Thigh", "Femur", "Patella" }, rows.Where(r => r != "").TakeLast(5));
 		Assert.Equal("ANDROID_HIERARCHY_LABEL_SELECTION_THIN", Row(host, "Femur").style);
@@ -76,7 +70,7 @@ public class ScreenTests
 	[Fact]
 	public void ADragScrollsTheHierarchyList()
 	{
-		var host = Select(Start(480, 800, true), "Frontal bone").Run("key W");
+		var host = Start(480, 800, true).Select("Frontal bone").Run("key W");
 		float y = Row(host, "Mandible").rect.y;
 		host.Run("drag 240 700 240 710 5");
 		Assert.Equal(y - 40, Row(host, "Mandible").rect.y);
@@ -89,9 +83,9 @@ public class ScreenTests
 		var host = Start(width, height, portrait).Run("key Q", "key E");
 		host.TapOn(TestHost.Get<GUITexture>("AndroidGUI_DataButton"));
 		Assert.True(host.Shows("Select an object first..."));
-		Select(host, "Patella");
+		host.Select("Patella");
 		Assert.Contains(host.Screen, r => r.text == "The patella, or kneecap, is a flat triangular bone at the front of the knee.\nIt lies in the tendon of the quadriceps femoris muscle.");
-		Select(host, "Fibula");
+		host.Select("Fibula");
 		Assert.True(host.Shows("No data found"));
 		host.NoExceptions();
 	}
@@ -99,7 +93,7 @@ public class ScreenTests
 	[Fact]
 	public void ADragScrollsLongDataText()
 	{
-		var host = Select(Start(480, 800, true), "Femur").Run("key Q", "key E");
+		var host = Start(480, 800, true).Select("Femur").Run("key Q", "key E");
 		host.TapOn(TestHost.Get<GUITexture>("AndroidGUI_DataButton"));
 		float y = host.Screen.First(r => r.text.StartsWith("The femur")).rect.y;
 		host.Run("drag 240 700 240 710 5");

@@ -59,12 +59,24 @@ public class TestHost
 		return Run("tap " + (int)(r.x + r.width / 2) + " " + (int)(r.y + r.height / 2));
 	}
 
-	// Taps the middle of a GUITexture (its pixelInset counts from the bottom-left).
-	public TestHost TapOn(GUITexture t)
+	public TestHost TapOn(GUITexture t) { return Run("tap " + Middle(t)); }
+
+	// A world point on the screen, in GUI coordinates (from the top-left).
+	public static string At(Vector3 world)
+	{
+		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(world);
+		return (int)p.x + " " + (int)(UnityEngine.Screen.height - p.y);
+	}
+
+	// The middle of a GUITexture, in GUI coordinates (its pixelInset counts from the bottom-left).
+	public static string Middle(GUITexture t)
 	{
 		Rect r = t.pixelInset;
-		return Run("tap " + (int)(r.x + r.width / 2) + " " + (int)(UnityEngine.Screen.height - r.y - r.height / 2));
+		return (int)(r.x + r.width / 2) + " " + (int)(UnityEngine.Screen.height - r.y - r.height / 2);
 	}
+
+	// Taps a part on the screen and lets the camera move to it.
+	public TestHost Select(string part) { return Run("tap " + At(Part(part).position), "wait 1"); }
 
 	public bool Logged(string text) { return Output.Any(l => l.Contains(text)); }
 

@@ -4,18 +4,11 @@ using Xunit;
 
 public class TouchTests
 {
-	// A part's point on the screen, in GUI coordinates (from the top-left).
-	static string At(Vector3 world)
-	{
-		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(world);
-		return (int)p.x + " " + (int)(UnityEngine.Screen.height - p.y);
-	}
-
 	[Fact]
 	public void TapOnAPartSelectsItMovesTheCameraAndBlinks()
 	{
 		var host = new TestHost();
-		host.Run("tap " + At(TestHost.Part("Femur").position), "wait 1");
+		host.Select("Femur");
 		Assert.Equal("Femur", host.Camera.currentTarget.name);
 		Assert.Contains(host.Screen, r => r.text == "Femur" && r.style == "ANDROID_OBJECTNAME");
 		Assert.True(host.Camera.distance < 1.5f);
@@ -34,7 +27,7 @@ public class TouchTests
 		Rect button = host.Control("<tRotateLeft_ON>").rect;
 		Vector3 behind = UnityEngine.Camera.main.ScreenToWorldPoint(new Vector3(button.x + button.width / 2, UnityEngine.Screen.height - button.y - button.height / 2, 3));
 		TestHost.Part("Patella").position = behind;
-		host.Run("tap " + At(behind), "wait 1");
+		host.Run("tap " + TestHost.At(behind), "wait 1");
 		Assert.Equal("Center", host.Camera.currentTarget.name);
 		Assert.NotEqual(0, host.Camera.GetXRot());
 	}
@@ -73,7 +66,7 @@ public class TouchTests
 	public void TwoFingerDragPansAndTheNextRegionPressReturnsToTheTarget()
 	{
 		var host = new TestHost();
-		host.Run("tap " + At(TestHost.Part("Femur").position), "wait 1");
+		host.Select("Femur");
 		Vector3 atTarget = UnityEngine.Camera.main.transform.position;
 		host.Run("drag2 640 400 740 400 10");
 		Assert.True(host.Camera.enteredPan);
@@ -90,13 +83,10 @@ public class TouchTests
 	public void HoldingTheZoomButtonsZoomsInAndOut()
 	{
 		var host = new TestHost();
-		GUITexture zoomIn = TestHost.Get<GUITexture>("AndroidGUI_ZoomInButton");
-		Rect r = zoomIn.pixelInset;
-		string point = (int)(r.x + r.width / 2) + " " + (int)(UnityEngine.Screen.height - r.y - r.height / 2);
+		string point = TestHost.Middle(TestHost.Get<GUITexture>("AndroidGUI_ZoomInButton"));
 		host.Run("drag " + point + " " + point + " 30");
 		Assert.True(host.Camera.distance < 3 - 1);
-		r = TestHost.Get<GUITexture>("AndroidGUI_ZoomOutButton").pixelInset;
-		point = (int)(r.x + r.width / 2) + " " + (int)(UnityEngine.Screen.height - r.y - r.height / 2);
+		point = TestHost.Middle(TestHost.Get<GUITexture>("AndroidGUI_ZoomOutButton"));
 		host.Run("drag " + point + " " + point + " 60");
 		Assert.True(host.Camera.distance > 3);
 		Assert.Equal(0, host.Camera.GetXRot());

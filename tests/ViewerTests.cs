@@ -7,13 +7,6 @@ public class ViewerTests
 {
 	static GUITexture Texture(string name) { return TestHost.Get<GUITexture>(name); }
 
-	static TestHost Selected(string part, params string[] settings)
-	{
-		var host = new TestHost(1280, 800, settings);
-		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(TestHost.Part(part).position);
-		return host.Run("tap " + (int)p.x + " " + (int)(UnityEngine.Screen.height - p.y), "wait 1");
-	}
-
 	[Fact]
 	public void StartUpShowsTheHintAndPreparesTheSkeletonWithTheOtherSystemsHidden()
 	{
@@ -38,7 +31,7 @@ public class ViewerTests
 	[Fact]
 	public void MenuButtonsAndKeysSwitchTheScreen()
 	{
-		var host = Selected("Femur");
+		var host = new TestHost().Select("Femur");
 		var menu = TestHost.Get<AndroidGUI_MenuScript>("AndroidGUI_Menu");
 		Assert.False(Texture("AndroidGUI_BackButton").enabled);
 		host.TapOn(Texture("AndroidGUI_SystemsButton"));
@@ -84,7 +77,7 @@ public class ViewerTests
 	[Fact]
 	public void ResetRestoresThePartsTheTargetAndTheView()
 	{
-		var host = Selected("Femur");
+		var host = new TestHost().Select("Femur");
 		host.TapOn("<tObjectSolid>").TapOn("<tRotateRight_ON>").Run("wait 1");
 		Assert.True(TestHost.Part("Femur").renderer.material.color.a < 1);
 		TestHost.Part("Tibia").renderer.enabled = false;
@@ -121,7 +114,7 @@ public class ViewerTests
 	[Fact]
 	public void RegionButtonsChangeTheRadiusCullAndResizeTheBar()
 	{
-		var host = Selected("Femur");
+		var host = new TestHost().Select("Femur");
 		float bar = host.Control("<tRegionBar_ON>").rect.width;
 		for (int i = 0; i < 5; i++) host.TapOn("<tDecreaseRegionButton_ON>");
 		Assert.Equal(0.4f, TestHost.Get<TrackingControl>("TrackingControl").Systems[0].radius, 3);
@@ -138,7 +131,7 @@ public class ViewerTests
 	[Fact]
 	public void ObjectModeIsolatesThePartAndTheNextPressBringsEverythingBack()
 	{
-		var host = Selected("Femur");
+		var host = new TestHost().Select("Femur");
 		float distance = host.Camera.distance;
 		host.TapOn("<tViewNormal>").Run("wait 1");
 		Assert.True(TestHost.Part("Femur").renderer.enabled);
@@ -155,7 +148,7 @@ public class ViewerTests
 	[Fact]
 	public void ObjectStateCyclesSolidTransparentHiddenWithItsIcon()
 	{
-		var host = Selected("Femur");
+		var host = new TestHost().Select("Femur");
 		Renderer femur = TestHost.Part("Femur").renderer;
 		host.TapOn("<tObjectSolid>").Run("wait 1");
 		Assert.True(femur.material.color.a < 1);
@@ -174,7 +167,7 @@ public class ViewerTests
 	[Fact]
 	public void PanButtonsMoveTheViewWithinTheirLimits()
 	{
-		var host = Selected("Femur");
+		var host = new TestHost().Select("Femur");
 		float start = UnityEngine.Camera.main.transform.position.y;
 		host.Run("drag 39 268 39 262 30");
 		float up = UnityEngine.Camera.main.transform.position.y;
@@ -191,7 +184,7 @@ public class ViewerTests
 	[Fact]
 	public void IsolateGroupShowsTheNextLevelOfTheGroupChainAlone()
 	{
-		var host = Selected("Femur");
+		var host = new TestHost().Select("Femur");
 		// The button's corner that no other control covers.
 		host.Run("tap 2 250");
 		Assert.True(TestHost.Part("Tibia").renderer.enabled);
