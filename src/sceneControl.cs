@@ -2673,7 +2673,7 @@ public class sceneControl : MonoBehaviour
     public virtual System.Collections.IEnumerator SmoothUnfadeObject( Collider col ) {
         Highlight objectHighlightScript = col.GetComponent<Highlight>( );
         if ( col == null && !this.capsule.isRestoreOver ) yield break;
-        if ( col.tag == "group" ) yield break;
+        if ( col.tag == "group" || col.tag == "dummy" ) yield break;
         if ( col.tag == "microlabel" || col == null || col.name == "ColliderObject" ) yield break;
 
         if ( !col.renderer.enabled ) {

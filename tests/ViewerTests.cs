@@ -94,6 +94,14 @@ public class ViewerTests
 	}
 
 	[Fact]
+	public void AfterResetATapOnAPartSelectsIt()
+	{
+		var host = new TestHost().TapOn("<tResetBtn_ON>").Run("wait 2").Select("Femur");
+		Assert.Equal("Femur", host.Camera.currentTarget.name);
+		Assert.False(TestHost.Part("Center").renderer.enabled);
+	}
+
+	[Fact]
 	public void ExitDialogQuitsRatesOrCancels()
 	{
 		var host = new TestHost();
