@@ -101,10 +101,8 @@ public class ExtrasTests
 	{
 		TestHost.WithVendorServer(file =>
 		{
-			var host = new TestHost().Run("add Picture GUIImageControlScript");
-			var script = TestHost.Get<GUIImageControlScript>("Picture");
-			for (int i = 0; i < 200 && !script.show; i++) { System.Threading.Thread.Sleep(20); host.Run("frames 1"); }
-			Assert.Equal(1280, script.image.width);
+			var host = new TestHost().Run("add Picture GUIImageControlScript", "frames 2");
+			Assert.Equal(1280, TestHost.Get<GUIImageControlScript>("Picture").image.width);
 			Assert.Contains(host.Screen, r => r.kind == "Texture" && r.rect.width == 1280 && r.rect.height == 800);
 		});
 	}

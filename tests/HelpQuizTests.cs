@@ -74,7 +74,6 @@ public class HelpQuizTests
 
 			host = Help().TapOn("Send Feedback").Run(inArea, "type Great app & more bones");
 			host.TapOn("Send Feedback");
-			for (int i = 0; i < 200 && !host.Shows("Thank you!"); i++) { System.Threading.Thread.Sleep(20); host.Run("frames 1"); }
 			Assert.True(host.Shows("Thank you!"));
 			Assert.Equal("Great-app-&-more-bones\n", File.ReadAllText(file));
 			host.Run("wait 5.1");

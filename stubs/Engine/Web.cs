@@ -21,7 +21,8 @@ namespace UnityEngine
             request = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) }.GetByteArrayAsync(url);
         }
 
-        public bool isDone { get { return request.IsCompleted; } }
+        // Blocks until the answer has come, or the request has failed or timed out.
+        internal void WaitForAnswer() { ((IAsyncResult)request).AsyncWaitHandle.WaitOne(); }
 
         public string error
         {
