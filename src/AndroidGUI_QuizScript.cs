@@ -410,11 +410,11 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
         for(int i = 0; i < temp.Count; i++) if (i == rnd) newTarget = temp[i];
 
         // The old target is kept so its colour is restored after the camera target is replaced.
+        // The target is replaced first, since SmoothTransition sizes the zoom from it.
         Transform currentTarg = iCamScript.currentTarget;
-        iSceneControl.StartCoroutine(iSceneControl.SmoothTransition(iCamScript.currentTarget.position, newTarget.position, Mover.transform.position));
-        iSceneControl.RestoreColor(currentTarg);
-
         iCamScript.currentTarget = newTarget;
+        iSceneControl.StartCoroutine(iSceneControl.SmoothTransition(currentTarg.position, newTarget.position, Mover.transform.position));
+        iSceneControl.RestoreColor(currentTarg);
 
         // The second wait comes before culling and fading, which act on the new target.
         yield return new WaitForSeconds(0.5f);
@@ -495,20 +495,23 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
 
     /// <summary>
     /// Pads or trims the distractors so there are exactly ANSWERS_COUNT of them. For example, 5
-    /// wanted with 2 neighbours adds 3 random picks.
+    /// wanted with 2 neighbours adds 3 random picks; a system with too few parts offers fewer.
     /// </summary>
     public virtual void GetRandomObjects() {
         int diff = ANSWERS_COUNT - regionObjects.Count;
         randomObjects.Clear();
 
         if(diff > 0) {
-            GameObject[] textures = GameObject.FindGameObjectsWithTag(iCamScript.currentTarget.tag);
-            for(int i = 0; i < diff; i++)
+            List<Transform> textures = new List<Transform>();
+            foreach(GameObject o in GameObject.FindGameObjectsWithTag(iCamScript.currentTarget.tag)) textures.Add(o.transform);
+            // Picks are distinct objects with the target's tag, skipping the target and every
+            // name already offered.
+            textures.RemoveAll(t => t.name == iCamScript.currentTarget.name || regionObjects.Exists(r => r.name == t.name));
+            for(int i = 0; i < diff && textures.Count > 0; i++)
             {
-                // Picks are made with replacement from every object with the target's tag. They
-                // can repeat, and can be the target itself.
-                int riss = UnityEngine.Random.Range(0, textures.Length);
-                randomObjects.Add(textures[riss].transform);
+                Transform riss = textures[UnityEngine.Random.Range(0, textures.Count)];
+                randomObjects.Add(riss);
+                textures.RemoveAll(t => t.name == riss.name);
             }
         }
         else if(diff < 0) {

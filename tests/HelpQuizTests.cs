@@ -1,4 +1,5 @@
 // Help (links, controls, options, feedback to the server stand-in) and the Quiz, from the start.
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -111,6 +112,19 @@ public class QuizTests
 		host.Run("wait 5");
 		Assert.False(host.Shows("DISABLED IN QUIZ"));
 		host.NoExceptions();
+	}
+
+	[Fact]
+	public void AQuestionIsFramedOnItsOwnPartAndOffersNoNameTwice()
+	{
+		var host = OpenQuiz();
+		Assert.Equal(host.Scene.CalculateTransitionDistance(null), Camera.distance, 3);
+		// Four other muscles, one of them already offered: the rest are drawn once each.
+		var quiz = TestHost.Get<AndroidGUI_QuizScript>("AndroidGUI_Quiz");
+		Camera.currentTarget = TestHost.Part("Masseter");
+		quiz.regionObjects = new List<Transform> { TestHost.Part("Gastrocnemius") };
+		quiz.GetRandomObjects();
+		Assert.Equal(new[] { "Biceps femoris", "Pectoralis major", "Quadriceps femoris" }, quiz.randomObjects.Select(t => t.name).OrderBy(n => n));
 	}
 
 	[Fact]
