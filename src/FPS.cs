@@ -12,7 +12,6 @@ public class FPS : MonoBehaviour
 	
 	public static string returnFPS()
 	{
-		// Divides by zero right after a reset, since frames is then 0.
 		return (accum/frames).ToString("f2");
 	}
 	
@@ -48,17 +47,18 @@ public class FPS : MonoBehaviour
 	public virtual void Update ()
 	{
 		timeleft -= Time.deltaTime;
-		// Sums instantaneous frame rates (scaled by timeScale) and averages them in returnFPS,
-		// instead of dividing frames by elapsed time.
-		accum += Time.timeScale/Time.deltaTime;
-		++frames;
 		// Counters reset every interval, so the shown value covers at most updateInterval seconds.
+		// This frame is counted after the reset, so OnGUI never divides by zero frames.
 		if( timeleft <= 0)
 		{
 			timeleft = updateInterval;
 			accum = 0;
 			frames = 0;
 		}
+		// Sums instantaneous frame rates (scaled by timeScale) and averages them in returnFPS,
+		// instead of dividing frames by elapsed time.
+		accum += Time.timeScale/Time.deltaTime;
+		++frames;
 		timer += Time.deltaTime;
 		
 		

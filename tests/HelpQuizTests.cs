@@ -59,6 +59,13 @@ public class HelpQuizTests
 	}
 
 	[Fact]
+	public void TheFpsLabelNeverShowsNaNWhenItsCountersReset()
+	{
+		var host = Help().TapOn("Options").TapOn("FPS [OFF]");
+		for (int i = 0; i < 70; i++) Assert.False(host.Run("frames 1").Shows("NaN"));
+	}
+
+	[Fact]
 	public void FeedbackIsSentToTheServerStandInOrRefusedWhenEmpty()
 	{
 		TestHost.WithVendorServer(file =>
