@@ -258,8 +258,8 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 		for (int i = 0; i < AnatomySystems.Length; i++)
 		{
 			// In the ads edition, systems that are not loaded get no row at all. Only the Skeletal
-			// and Muscular label buttons toggle visibility; any other name opens the PRO purchase
-			// prompt.
+			// and Muscular rows get a checkbox and a label button that toggle visibility; any other
+			// name opens the PRO purchase prompt.
 			if (iSceneControl.adsEdition)
 			{
 				if (iTrackingControl.Systems[i].isLoaded)
@@ -272,7 +272,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 					{
 						State = "Invisible";
 					}
-					if (iTrackingControl.Systems[i].isVisible)
+					if (iTrackingControl.Systems[i].isVisible && (AnatomySystems[i] == "Skeletal" || AnatomySystems[i] == "Muscular"))
 					{
 						State = "Visible";
 						// Row y for index i is 2 * Padding + 40 + i * 45. For example, i = 2 gives
@@ -312,7 +312,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 							}
 						}
 					}
-					else
+					else if (AnatomySystems[i] == "Skeletal" || AnatomySystems[i] == "Muscular")
 					{
 						State = "Invisible";
 						if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))

@@ -137,6 +137,7 @@ public class ScreenTests
 	public void InTheAdsEditionOnlySkeletalAndMuscularToggleAndTheOthersOfferTheProVersion()
 	{
 		var host = new TestHost(1280, 800, "sceneControl2.sceneControl.adsEdition=true").Run("key Q");
+		Assert.Equal(2, host.Screen.Count(r => r.style == "CHECKED" || r.style == "UNCHECKED"));
 		host.TapOn(Row(host, "Muscular System")).Run("wait 3");
 		Assert.True(TestHost.Part("Masseter").renderer.enabled);
 		host.TapOn(host.Screen.First(r => r.text.StartsWith("Urinary System")));
