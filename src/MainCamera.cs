@@ -126,13 +126,16 @@ public class MainCamera : MonoBehaviour
 	}
 
 	// The GUI areas, counted from the top-left, and the GUITexture buttons. An open screen's side
-	// panel lies where the help panel does.
+	// panel lies where the help panel does; in portrait the other screens fill the bottom third.
 	bool OverGUI (Vector2 touch)
 	{
 		Vector2 point = new Vector2 (touch.x, Screen.height - touch.y);
+		int state = iMenu.GetCurrentAppState ();
+		Rect panel = iSceneControl.inPortrait && state != (int)appState.help
+			? new Rect (0, Screen.height - Screen.height / 3, Screen.width, Screen.height / 3) : iHelp.GetRect ();
 		if (iMenu.GetMenuAreaRect ().Contains (point) || iTools.GetRect ().Contains (point)
 			|| iCameraControls.GetCameraControlsAreaRect ().Contains (point) || iObjectControls.GetObjectControlsAreaRect ().Contains (point)
-			|| (iMenu.GetCurrentAppState () != (int)appState.viewer && iHelp.GetRect ().Contains (point)))
+			|| (state != (int)appState.viewer && panel.Contains (point)))
 			return true;
 		foreach (GUITexture button in FindObjectsOfType<GUITexture> ())
 			if (button.HitTest (touch)) return true;

@@ -77,16 +77,23 @@ public class ScreenTests
 		Assert.Equal(0, host.Camera.GetXRot());
 	}
 
+	[Fact]
+	public void InPortraitATapOnAnOpenPanelPicksNothingBehindIt()
+	{
+		var host = Start(480, 800, true).Run("key W", "tap " + TestHost.At(TestHost.Part("Tibia").position), "wait 1");
+		Assert.Equal("Center", host.Camera.currentTarget.name);
+	}
+
 	[Theory, MemberData(nameof(Orientations))]
 	public void DataShowsTheSelectedPartsText(int width, int height, bool portrait)
 	{
 		var host = Start(width, height, portrait).Run("key Q", "key E");
 		host.TapOn(TestHost.Get<GUITexture>("AndroidGUI_DataButton"));
 		Assert.True(host.Shows("Select an object first..."));
-		host.Select("Patella");
-		Assert.Contains(host.Screen, r => r.text == "The patella, or kneecap, is a flat triangular bone at the front of the knee.\nIt lies in the tendon of the quadriceps femoris muscle.");
-		host.Select("Fibula");
+		host.Select("Zygomatic bone");
 		Assert.True(host.Shows("No data found"));
+		host.Select("Mandible");
+		Assert.Contains(host.Screen, r => r.text == "The mandible, or lower jaw, is the largest and strongest bone of the face.\nIt holds the lower teeth and is the only movable bone of the skull.");
 		host.NoExceptions();
 	}
 
