@@ -16,10 +16,12 @@ public class HelpQuizTests
 	[Fact]
 	public void EachHelpLinkOpensItsAddressAndQuits()
 	{
-		foreach (string link in new[] { "Facebook", "Rate App", "Twitter", "www.app-vendor.example", "Desktop Version" })
+		foreach (var (link, address) in new[] { ("Facebook", @"^https://www\.facebook\.com/pages/app-vendor/000000000000000$"),
+			("Rate App", @"^https://market\.android\.com/details\?id=com\.\w+\.\w+Pro$"), ("Twitter", @"^https://twitter\.com/#!/app_vendor$"),
+			("www.app-vendor.example", @"^http://www\.app-vendor\.example$"), ("Desktop Version", @"^http://www\.app-vendor\.example/buy\.html$") })
 		{
 			var host = Help().TapOn(link);
-			Assert.Single(host.Output, l => l.StartsWith("OpenURL http"));
+			Assert.Matches(address, host.Opened());
 			Assert.True(host.Session.Quit);
 		}
 	}

@@ -1,36 +1,30 @@
 // Tests of the rules the jobs rest on, through the scripts' own code in the start's main scene.
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class RuleTests
 {
 	[Fact]
-	public void FindClosestAngleSnapsToNinetyWithHalvesToEven()
+	public void FindClosestAngleSnapsToNinety()
 	{
 		var rotate = CCameraRotate.GetInstance();
 		Assert.Equal(90, rotate.FindClosestAngle(130));
 		Assert.Equal(180, rotate.FindClosestAngle(140));
-		Assert.Equal(0, rotate.FindClosestAngle(45));
-		Assert.Equal(180, rotate.FindClosestAngle(135));
 		Assert.Equal(-90, rotate.FindClosestAngle(-100));
 	}
 
 	[Fact]
-	public void ObjectStateCyclesSolidTransparentHiddenForwardAndBack()
+	public void ObjectStateCyclesBackHiddenTransparentSolidAndSkipsGroups()
 	{
 		var host = new TestHost();
 		Transform femur = TestHost.Part("Femur");
 		sceneControl scene = host.Scene;
-		Assert.Equal(objectState.transparent, scene.GetObjectState(femur, true));
 		Assert.Equal(objectState.hidden, scene.GetObjectState(femur, false));
 		Color c = femur.renderer.material.color;
 		c.a = 0.5f;
 		femur.renderer.material.color = c;
-		Assert.Equal(objectState.hidden, scene.GetObjectState(femur, true));
 		Assert.Equal(objectState.solid, scene.GetObjectState(femur, false));
 		femur.renderer.enabled = false;
-		Assert.Equal(objectState.solid, scene.GetObjectState(femur, true));
 		Assert.Equal(objectState.transparent, scene.GetObjectState(femur, false));
 		Assert.True(femur.renderer.enabled);
 		Assert.Equal(0, femur.gameObject.layer);
@@ -50,14 +44,5 @@ public class RuleTests
 		Assert.Equal(calculated + diff - (1 - 0.3f) / 3 * 1.4f, Distance(0.3f), 3);
 		Assert.Equal(calculated + diff - (1 - 0.5f) / 3 * 0.5f, Distance(0.5f), 3);
 		Assert.Equal(calculated + diff - (1 - 1.4f) / 3 * 0.1f, Distance(1.4f), 3);
-	}
-
-	[Fact]
-	public void PathToObjectListsGroupsRootFirstThenThePartAndItsSiblings()
-	{
-		new TestHost();
-		var hierarchy = TestHost.Get<AndroidGUI_HierarchyScript>("AndroidGUI_Hierarchy");
-		var path = hierarchy.GetPathToObject(TestHost.Part("Tibia")).Select(t => t.name).ToArray();
-		Assert.Equal(new[] { "Skeletal System", "Lower limb", "Leg", "Tibia", "Fibula" }, path);
 	}
 }

@@ -154,7 +154,7 @@ public class ScreenTests
 		Assert.False(host.Shows("PRO?"));
 		host.TapOn(host.Screen.First(r => r.text.StartsWith("Urinary System")));
 		host.TapOn(Row(host, "YES"));
-		Assert.True(host.Logged("OpenURL http"));
+		Assert.Matches(TestHost.StoreProPage, host.Opened());
 		Assert.True(host.Session.Quit);
 	}
 }

@@ -80,6 +80,11 @@ public class TestHost
 
 	public bool Logged(string text) { return Output.Any(l => l.Contains(text)); }
 
+	// The one address opened; a store page of the paid edition has the form StoreProPage.
+	public string Opened() { return Output.Single(l => l.StartsWith("OpenURL ")).Substring("OpenURL ".Length); }
+
+	public const string StoreProPage = @"^https://play\.google\.com/store/apps/details\?id=com\.\w+\.\w+Pro$";
+
 	public void NoExceptions() { Assert.DoesNotContain(Output, l => l.Contains("Exception")); }
 
 	// Runs the body with the vendor server stand-in on a free port and the proxy setting pointing
@@ -88,11 +93,12 @@ public class TestHost
 	{
 		string file = Path.GetTempFileName();
 		var server = new VendorServer(0, file);
+		string proxy = Environment.GetEnvironmentVariable("http_proxy");
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + server.Port);
 		try { body(file); }
 		finally
 		{
-			Environment.SetEnvironmentVariable("http_proxy", null);
+			Environment.SetEnvironmentVariable("http_proxy", proxy);
 			server.Stop();
 			File.Delete(file);
 		}

@@ -73,7 +73,7 @@ public class TouchTests
 		Assert.False(host.Camera.inPan);
 		Assert.NotEqual(atTarget, UnityEngine.Camera.main.transform.position);
 		float radius = host.Camera.cutDistance;
-		host.TapOn("<tIncreaseRegionButton_ON>").Run("wait 1");
+		host.TapOn("<tDecreaseRegionButton_ON>").Run("wait 1");
 		Assert.False(host.Camera.enteredPan);
 		Assert.Equal(radius, host.Camera.cutDistance);
 		Assert.Equal(atTarget, UnityEngine.Camera.main.transform.position);

@@ -104,18 +104,20 @@ public class ViewerTests
 	[Fact]
 	public void ExitDialogQuitsRatesOrCancels()
 	{
-		var host = new TestHost();
-		host.TapOn("<tExitBtn_ON>").TapOn("CANCEL");
+		var host = new TestHost().TapOn("<tExitBtn_ON>");
+		Assert.True(host.Shows("RATE APP"));
+		Assert.False(host.Shows("BUY ADS FREE VERSION"));
+		host.TapOn("CANCEL");
 		Assert.False(host.Shows("EXIT"));
 		host.TapOn("<tExitBtn_ON>").TapOn("RATE APP");
-		Assert.True(host.Logged("OpenURL http"));
-		Assert.DoesNotContain("BUY ADS FREE VERSION", host.Screen.Select(r => r.text));
+		Assert.Matches(TestHost.StoreProPage, host.Opened());
+		Assert.False(host.Shows("RATE APP"));
 		host.TapOn("<tExitBtn_ON>").TapOn("EXIT");
 		Assert.True(host.Session.Quit);
 
 		host = new TestHost(1280, 800, "sceneControl2.sceneControl.adsEdition=true");
 		host.TapOn("<tExitBtn_ON>").TapOn("BUY ADS FREE VERSION");
-		Assert.Single(host.Output, l => l.StartsWith("OpenURL http"));
+		Assert.Matches(TestHost.StoreProPage, host.Opened());
 		Assert.True(host.Session.Quit);
 	}
 
