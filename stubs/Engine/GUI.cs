@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+    public enum ScaleMode { ScaleToFit = 2 }
 
     public class GUIContent
     {
@@ -18,13 +18,12 @@ namespace UnityEngine
     public class GUIStyle
     {
         public string name = "";
-        public int fontSize;
         public GUIStyle() { }
         public GUIStyle(string name) { this.name = name; }
 
-        // Plain text metrics: 8 pixels a character at the default size, one line per 20 pixels.
-        float CharWidth { get { return (fontSize > 0 ? fontSize : 14) * 0.57f; } }
-        float LineHeight { get { return (fontSize > 0 ? fontSize : 14) * 1.43f; } }
+        // Plain text metrics at the default size: 8 pixels a character, one line per 20 pixels.
+        const float CharWidth = 14 * 0.57f;
+        const float LineHeight = 14 * 1.43f;
 
         public Vector2 CalcSize(GUIContent content)
         {
@@ -59,7 +58,6 @@ namespace UnityEngine
         static string typed;
 
         public static List<GUIRecord> LastFrame { get; private set; } = new List<GUIRecord>();
-        public static bool enabled = true;
 
         // The host's input for the next pass: a click at a GUI point, typed text for the focused field.
         public static void Click(Vector2 point) { pendingClick = point; }
@@ -116,7 +114,7 @@ namespace UnityEngine
         public static void DrawTexture(Rect r, Texture image) { Record("Texture", r, "<" + Name(image) + ">", null); }
         public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect) { DrawTexture(r, image); }
 
-        public static bool Button(Rect r, string text, GUIStyle style) { controlId++; return Hit(Record("Button", r, text, style)) && enabled; }
+        public static bool Button(Rect r, string text, GUIStyle style) { controlId++; return Hit(Record("Button", r, text, style)); }
         public static bool Button(Rect r, string text) { return Button(r, text, null); }
         public static bool Button(Rect r, Texture image) { return Button(r, "<" + Name(image) + ">", null); }
         public static bool Button(Rect r, Texture image, GUIStyle style) { return Button(r, "<" + Name(image) + ">", style); }
@@ -139,9 +137,7 @@ namespace UnityEngine
             return text;
         }
 
-        public static void BeginGroup(Rect r) { BeginGroup(r, null); }
-
-        public static void BeginGroup(Rect r, GUIStyle style)
+        public static void BeginGroup(Rect r)
         {
             Rect abs = Absolute(r);
             clips.Push(Clip(abs));
@@ -166,11 +162,9 @@ namespace UnityEngine
 
         public static void EndScrollView() { EndGroup(); }
 
-        public static Rect Window(int id, Rect r, WindowFunction func, string text) { return Window(id, r, func, text, null); }
-
-        public static Rect Window(int id, Rect r, WindowFunction func, string text, GUIStyle style)
+        public static Rect Window(int id, Rect r, WindowFunction func, string text)
         {
-            Record("Window", r, text, style);
+            Record("Window", r, text, null);
             BeginGroup(r);
             try { func(id); }
             finally { EndGroup(); }

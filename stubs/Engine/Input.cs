@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-    public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
+    public enum KeyCode { E = 101, Q = 113, R = 114, W = 119 }
 
     public struct Touch
     {
@@ -23,8 +23,6 @@ namespace UnityEngine
         public static Touch[] touches { get; private set; } = new Touch[0];
         public static int touchCount { get { return touches.Length; } }
         public static Touch GetTouch(int index) { return touches[index]; }
-        // From the bottom-left corner, as on the engine.
-        public static Vector3 mousePosition { get; private set; }
 
         public static bool GetMouseButton(int button) { return held[button]; }
         public static bool GetMouseButtonDown(int button) { return down[button]; }
@@ -34,16 +32,9 @@ namespace UnityEngine
         public static void SetTouches(params Touch[] frameTouches)
         {
             touches = frameTouches;
-            if (frameTouches.Length == 0) { SetMouse(0, false, mousePosition); return; }
             bool pressed = frameTouches.Any(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled);
-            SetMouse(0, pressed, frameTouches[0].position);
-        }
-
-        public static void SetMouse(int button, bool pressed, Vector3 position)
-        {
-            down[button] = pressed && !held[button];
-            held[button] = pressed;
-            mousePosition = position;
+            down[0] = pressed && !held[0];
+            held[0] = pressed;
         }
 
         public static void PressKey(KeyCode key) { keysDown.Add(key); }

@@ -36,8 +36,7 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Shader shader;
-        public Texture mainTexture;
-        public Material(Material source) { name = source.name; color = source.color; shader = source.shader; mainTexture = source.mainTexture; }
+        public Material(Material source) { name = source.name; color = source.color; shader = source.shader; }
         public Material(string contents) { shader = Shader.Find(contents); }
         public Material(Shader shader) { this.shader = shader; }
         public bool SetPass(int pass) { return true; }
@@ -55,7 +54,6 @@ namespace UnityEngine
 
         public Material[] sharedMaterials
         {
-            get { return (Material[])slots.Clone(); }
             set { slots = (Material[])value.Clone(); own = new bool[slots.Length]; }
         }
 
@@ -74,7 +72,6 @@ namespace UnityEngine
         public Material[] materials
         {
             get { for (int i = 0; i < slots.Length; i++) Own(i); return (Material[])slots.Clone(); }
-            set { sharedMaterials = value; }
         }
 
         void Own(int i)
@@ -103,7 +100,6 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool enabled = true;
         public bool isTrigger;
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.Scale(transform.lossyScale, size)); } }
         public Vector3 size = Vector3.one;
@@ -125,7 +121,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider> Live()
         {
-            return Engine.Objects.SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed);
+            return Engine.Objects.SelectMany(o => o.components.OfType<Collider>()).Where(c => !c.destroyed);
         }
 
         public static Collider[] OverlapSphere(Vector3 center, float radius)
@@ -146,7 +142,7 @@ namespace UnityEngine
             foreach (Collider c in Live().Where(c => c.gameObject.layer != IgnoreRaycastLayer))
             {
                 float? d = Intersect(ray, c.bounds);
-                if (d.HasValue && d.Value <= distance) hits.Add(new RaycastHit { collider = c, distance = d.Value, point = ray.GetPoint(d.Value) });
+                if (d.HasValue && d.Value <= distance) hits.Add(new RaycastHit { collider = c, distance = d.Value });
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }
@@ -188,7 +184,7 @@ namespace UnityEngine
     // A plain perspective camera: 60 degree field of view, looking down its forward axis.
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60;
+        const float FieldOfView = 60;
 
         public static Camera main
         {
@@ -199,7 +195,7 @@ namespace UnityEngine
             }
         }
 
-        float HalfHeight { get { return (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2); } }
+        float HalfHeight { get { return (float)Math.Tan(FieldOfView * Mathf.Deg2Rad / 2); } }
         float Aspect { get { return (float)Screen.width / Screen.height; } }
 
         public Vector3 WorldToViewportPoint(Vector3 p)

@@ -7,13 +7,7 @@ namespace Boo.Lang.Runtime
 {
     public static class RuntimeServices
     {
-        // The script language's +: text when either side is text, else numbers.
-        public static object op_Addition(object a, object b)
-        {
-            if (a is string || b is string) return Convert.ToString(a) + Convert.ToString(b);
-            return Convert.ToDouble(a) + Convert.ToDouble(b);
-        }
-
+        // The script language's + on text.
         public static string op_Addition(string a, object b) { return a + Convert.ToString(b); }
 
         public static bool EqualityOperator(object a, object b)
@@ -28,7 +22,7 @@ namespace Boo.Lang.Runtime
 namespace UnityScript.Lang
 {
     // The script language's growable array.
-    public class Array : IEnumerable
+    public class Array
     {
         readonly ArrayList items = new ArrayList();
 
@@ -42,16 +36,14 @@ namespace UnityScript.Lang
         }
 
         public int length { get { return items.Count; } }
-        public object this[int index] { get { return items[index]; } set { items[index] = value; } }
+        public object this[int index] { get { return items[index]; } }
         public void Push(object value) { items.Add(value); }
         public void Reverse() { items.Reverse(); }
         public System.Array ToBuiltin(Type type) { return items.ToArray(type); }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
     public static class Extensions
     {
         public static int get_length(System.Array a) { return a.Length; }
-        public static int get_length(string s) { return s.Length; }
     }
 }

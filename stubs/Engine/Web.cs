@@ -10,7 +10,7 @@ namespace UnityEngine
     public class WWW : YieldInstruction
     {
         readonly Task<byte[]> request;
-        public string url { get; private set; }
+        readonly string url;
 
         public WWW(string url)
         {
@@ -30,8 +30,6 @@ namespace UnityEngine
         }
 
         public byte[] bytes { get { return request.IsCompletedSuccessfully ? request.Result : new byte[0]; } }
-
-        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
 
         // A blank texture of the PNG's width and height (read from its header).
         public Texture2D texture
