@@ -193,6 +193,8 @@ public static class Scenes
 
 		GameObject root = Make("ROOT");
 		quiz.Root = root.transform;
+		// The hierarchy's fallback to the Center target lists Center among its siblings.
+		center.transform.parent = root.transform;
 		BuildBody(root.transform, materials);
 
 		foreach (GameObject o in Engine.Objects)

@@ -256,8 +256,9 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 				GUI.Box(new Rect(0, 0, Screen.width - 2 * Padding, Screen.height / 3 - Padding), string.Empty);
 			}
 			DisplaySearchBox();
-			// While the target is the object named Center, no path view is drawn.
-			if (iCamScript.currentTarget.name != "Center")
+			// While the target is the object named Center, no path view is drawn. Without a target
+			// the path view's first pass puts the Center target back.
+			if (iCamScript.currentTarget == null || iCamScript.currentTarget.name != "Center")
 			{
 				if (currentHierarchyState == 0)
 				{
@@ -280,10 +281,15 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 				}
 			}
 			// Any text keeps the panel in search state. With one or two characters the search
-			// itself does not run and no results are listed.
+			// itself does not run and no results are listed. Once the text is deleted the path
+			// view comes back.
 			if (GUISearchBox.GetLabel() != string.Empty)
 			{
 				currentHierarchyState = 2;
+			}
+			else if (currentHierarchyState == 2)
+			{
+				currentHierarchyState = 0;
 			}
 			if (currentHierarchyState == 1)
 			{
@@ -298,7 +304,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 			// is caught here and rebuilds the path view on the next pass. hierarchySelection is
 			// set by HandleTargetChange, so a pick made in this panel skips the unfade and keeps
 			// the muscles it just faded.
-			if (currentSelection.name != iCamScript.currentTarget.name)
+			else if (currentSelection.name != iCamScript.currentTarget.name)
 			{
 				if (!hierarchySelection)
 				{

@@ -54,17 +54,30 @@ public class ScreenTests
 	[Theory, MemberData(nameof(Orientations))]
 	public void SearchListsMatchesFromThreeLettersAndATapSelectsAndClears(int width, int height, bool portrait)
 	{
-		var host = Start(width, height, portrait).Run("key W");
+		var host = Start(width, height, portrait).Select("Femur").Run("key W");
 		GUIRecord field = host.Screen.First(r => r.kind == "TextField");
-		host.TapOn(field).Run("type pa");
+		host.TapOn(field).Run("type pa", "frames 1");
 		Assert.DoesNotContain(host.Screen, r => r.text == "Patella" || r.text == "Parietal bone");
-		host.Run("type t");
+		// Deleting the text brings the path view back.
+		host.Run("type \b\b", "frames 1");
+		Assert.Contains(host.Screen, r => r.text == "Patella");
+		host.Run("type pat");
 		Assert.Contains(host.Screen, r => r.text == "Patella");
 		Assert.DoesNotContain(host.Screen, r => r.text == "Parietal bone");
 		host.TapOn(Row(host, "Patella")).Run("wait 1");
 		Assert.Equal("Patella", host.Camera.currentTarget.name);
 		Assert.Equal("", host.Screen.First(r => r.kind == "TextField").text);
 		host.NoExceptions();
+	}
+
+	[Fact]
+	public void WithoutACameraTargetTheHierarchyPutsTheCenterBack()
+	{
+		var host = new TestHost().Select("Femur").Run("key W");
+		host.Camera.currentTarget = null;
+		host.Run("frames 2");
+		Assert.Equal("Center", host.Camera.currentTarget.name);
+		Assert.DoesNotContain(host.Output, l => l.Contains("AndroidGUI_HierarchyScript"));
 	}
 
 	[Fact]

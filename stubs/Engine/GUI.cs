@@ -122,7 +122,8 @@ namespace UnityEngine
         public static string TextField(Rect r, string text, int maxLength, GUIStyle style) { return Editable("TextField", r, text, maxLength, style); }
         public static string TextArea(Rect r, string text, int maxLength) { return Editable("TextArea", r, text, maxLength, null); }
 
-        // A click gives the field the keyboard; typed text goes to the field that has it.
+        // A click gives the field the keyboard; typed text goes to the field that has it, a backspace
+        // ('\b') deleting the last character.
         static string Editable(string kind, Rect r, string text, int maxLength, GUIStyle style)
         {
             int id = ++controlId;
@@ -130,7 +131,9 @@ namespace UnityEngine
             if (Hit(Absolute(r))) keyboardControl = id;
             if (keyboardControl == id && typed != null)
             {
-                text = (text + typed).Substring(0, Math.Min(maxLength, text.Length + typed.Length));
+                foreach (char c in typed)
+                    if (c == '\b') text = text.Substring(0, Math.Max(0, text.Length - 1));
+                    else if (text.Length < maxLength) text += c;
                 typed = null;
             }
             Record(kind, r, text, style);
