@@ -256,6 +256,9 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
                         Debug.Log("Wrong" + " PlayerScore: " + PlayerScore.ToString() + " Question Number: " + QuestionNumber.ToString());
                     }
                     QuestionNumber += 1;
+                    // The answer is cleared at once, so a second tap before the next question is
+                    // built asks for a new answer instead of scoring this one again.
+                    SelectedAnswer = -1;
 
                     // This only clears the flag. The next OnGUI pass starts AnswersControl for the
                     // new question.
@@ -356,6 +359,7 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
                         Debug.Log("Wrong" + " PlayerScore: " + PlayerScore.ToString() + " Question Number: " + QuestionNumber.ToString());
                     }
                     QuestionNumber += 1;
+                    SelectedAnswer = -1;
 
                     bQuizInit = false;
                 }
@@ -402,6 +406,8 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
                 for(int y = 0; y < objs.Length; y++) temp.Add(objs[y].transform);
             }
         }
+        // With no part to ask about, no question is built and the camera keeps its target.
+        if(temp.Count == 0) yield break;
         // Random.Range with ints excludes the maximum, so rnd is a valid index whenever temp is
         // not empty.
         int rnd = UnityEngine.Random.Range(0, temp.Count);

@@ -162,7 +162,10 @@ public class QuizTests
 		var host = OpenQuiz();
 		host.TapOn("Next  1 / 10");
 		Assert.True(host.Shows("Please Choose Answer"));
-		AnswerRight(host).TapOn("Next  1 / 10").Run("wait 1.5");
+		// A second tap on Next before the next question is built scores nothing and asks for an answer.
+		AnswerRight(host).TapOn("Next  1 / 10").TapOn("Next  2 / 10");
+		Assert.True(host.Shows("Please Choose Answer"));
+		host.Run("wait 1.5");
 		Assert.True(host.Shows("Next  2 / 10"));
 		host.TapOn("Reset").Run("wait 1.5");
 		Assert.True(host.Shows("Next  1 / 10"));
