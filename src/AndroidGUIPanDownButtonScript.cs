@@ -84,8 +84,9 @@ public class AndroidGUIPanDownButtonScript : MonoBehaviour {
 							Mover.transform.position = moverPosition;
 						}
 					}
-				} else if(touch.phase == TouchPhase.Ended && (PanDownButton as GUITexture).HitTest(touch.position)) {
-					// Stops the repeating refresh, then refreshes once more at the final height.
+				} else if(touch.phase == TouchPhase.Ended && ((PanDownButton as GUITexture).HitTest(touch.position) || IsInvoking("ShowAroundTarget"))) {
+					// Stops the repeating refresh, then refreshes once more at the final height. A
+					// press begun on the button ends here wherever the finger is lifted.
 					CancelInvoke();
 					ShowAroundTarget();
 					iCamScript.inPan = false;

@@ -79,8 +79,9 @@ public class AndroidGUIPanUpButtonScript : MonoBehaviour {
 							Mover.transform.position = moverPosition;
 						}
 					}
-				} else if(touch.phase == TouchPhase.Ended && (PanUpButton as GUITexture).HitTest(touch.position)) {
-					// Stops the repeating refresh, then refreshes once more at the final height.
+				} else if(touch.phase == TouchPhase.Ended && ((PanUpButton as GUITexture).HitTest(touch.position) || IsInvoking("ShowAroundTarget"))) {
+					// Stops the repeating refresh, then refreshes once more at the final height. A
+					// press begun on the button ends here wherever the finger is lifted.
 					CancelInvoke();
 					ShowAroundTarget();
 					

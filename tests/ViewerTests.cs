@@ -188,6 +188,11 @@ public class ViewerTests
 		Assert.InRange(UnityEngine.Camera.main.transform.position.y, 2.15f, 2.15f + 1 / 30f);
 		host.Run("drag 112 268 112 274 240");
 		Assert.InRange(UnityEngine.Camera.main.transform.position.y, -1.9f - 1 / 30f, -1.9f);
+		// A finger lifted off the button still ends the pan.
+		host.Run("drag 39 268 300 400 10");
+		Assert.False(host.Camera.inPan);
+		host.Run("drag 112 268 300 400 10");
+		Assert.False(host.Camera.inPan);
 		host.NoExceptions();
 	}
 
