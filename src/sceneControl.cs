@@ -621,11 +621,11 @@ public class sceneControl : MonoBehaviour
         // The search needs at least one object with this tag, or indexing element 0 throws.
         Transform pickClosestObject = FindClosestObjectTransformFromGO( targets, cam.currentTarget.position );
 
-        // The transition coroutine is started before the target is reassigned below. Its first
-        // step runs immediately, so the zoom distance is measured on the object being hidden.
-        StartCoroutine_Auto( SmoothTransition( cam.currentTarget.position, pickClosestObject.position, cam.GetMover( ).position ) );
-
+        // The target is reassigned before the transition starts, since SmoothTransition sizes the
+        // zoom from it.
+        Vector3 hiddenPosition = cam.currentTarget.position;
         cam.currentTarget = pickClosestObject;
+        StartCoroutine_Auto( SmoothTransition( hiddenPosition, pickClosestObject.position, cam.GetMover( ).position ) );
     }
 
     public virtual void HandleIsolation( ) {
@@ -659,7 +659,7 @@ public class sceneControl : MonoBehaviour
 
     /// <summary>
     /// Moves the camera target to a given point, such as a group's centre. The GameObject created
-    /// here only carries that position.
+    /// here only carries that position, and is destroyed when the move ends.
     /// </summary>
     public virtual System.Collections.IEnumerator SmoothTransitionGroup( Vector3 centerObject) {
         GameObject CenterOfMass = new GameObject();
@@ -679,6 +679,7 @@ public class sceneControl : MonoBehaviour
             cam.distance = Mathf.Lerp( previousCameraDistance, transitionDistance, Mathf.SmoothStep( 0, 1, Mathf.SmoothStep( 0, 1, startTime ) ) );
             yield return null;
         }
+        Destroy( CenterOfMass );
     }
 
     /// <summary>
@@ -1588,6 +1589,8 @@ public class sceneControl : MonoBehaviour
 
                 if ( forwardCount ) groupCount++;
                 else groupCount--;
+                // A list of one entry has no other end, so the count stays at 0.
+                groupCount = Mathf.Clamp( groupCount, 0, groupList.length - 1 );
 
                 if ( groupCount == groupList.length - 1 ) forwardCount = false;
                 else if ( groupCount == 0 ) forwardCount = true;
@@ -1655,15 +1658,15 @@ public class sceneControl : MonoBehaviour
         return targets[result];
     }
     /// <summary>
-    /// Element 0 is the starting candidate without the name and renderer checks. It is returned
-    /// when no later visible object, other than the current target, is nearer.
+    /// The nearest visible object other than the current target. Element 0 is returned when there
+    /// is none.
     /// </summary>
     public virtual Transform FindClosestObjectTransformFromGO( GameObject[] targets, Vector3 point ) {
-        float distance = ( targets[0].transform.position - point ).sqrMagnitude;
+        float distance = float.PositiveInfinity;
         int result = 0;
         int i;
         float distance1;
-        for ( i = 1; i < targets.Length; i++ ) {
+        for ( i = 0; i < targets.Length; i++ ) {
             if ( targets[i].transform.name != cam.currentTarget.name ) {
                 if ( targets[i].renderer.enabled ) {
                     distance1 = ( targets[i].transform.position - point ).sqrMagnitude;
@@ -2033,12 +2036,12 @@ public class sceneControl : MonoBehaviour
 
     /// <summary>
     /// Distance is the largest side of the box around every collider under the target's parent. The
-    /// box starts as a zero-size box at the origin, so it always includes the world origin.
+    /// box starts as a zero-size box at the target, which lies inside the region.
     /// </summary>
     public virtual void CalculateCameraDistanceRegion(){
         currentCameraDistance = cam.distance;
         previousCameraDistance = currentCameraDistance;
-        Bounds bounds = new Bounds( Vector3.zero, Vector3.zero );
+        Bounds bounds = new Bounds( currentTargetTransform.position, Vector3.zero );
         var renderers = currentTargetTransform.parent.GetComponentsInChildren<Collider> ();
         foreach ( var item in renderers ) {
             bounds.Encapsulate( item.bounds );
@@ -2128,7 +2131,10 @@ public class sceneControl : MonoBehaviour
             GameObject targetGO = GameObject.Find( cam.currentTarget.name );
             targetGO.layer = 2;
         }
-        else cam.currentTarget.renderer.enabled = true;
+        else {
+            cam.currentTarget.renderer.enabled = true;
+            cam.currentTarget.gameObject.layer = 0;
+        }
     }
 
     /// <summary>
@@ -2747,7 +2753,12 @@ public class sceneControl : MonoBehaviour
                 }
             }
             if ( tag == "muscularSystem" ) {
-                col.renderer.material = materials.MuscleMaterial;
+                if ( objectHighlightScript.ObjectMaterial != null ) {
+                    col.renderer.material = objectHighlightScript.ObjectMaterial;
+                }
+                else {
+                    col.renderer.material = materials.MuscleMaterial;
+                }
             }
             if ( tag == "cirkulatorySystem" ) {
                 if ( objectHighlightScript.ObjectMaterial != null ) {

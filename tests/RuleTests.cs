@@ -32,6 +32,15 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void HidingTheTargetMovesTheCameraToTheNearestVisiblePart()
+	{
+		var host = new TestHost().Select("Frontal bone");
+		host.Scene.Hide();
+		Assert.False(TestHost.Part("Frontal bone").renderer.enabled);
+		Assert.Equal("Sphenoid bone", host.Camera.currentTarget.name);
+	}
+
+	[Fact]
 	public void TransitionDistanceFollowsTheCutDistanceBands()
 	{
 		var host = new TestHost();

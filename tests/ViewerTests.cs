@@ -211,6 +211,14 @@ public class ViewerTests
 		Assert.True(TestHost.Part("Femur").renderer.enabled);
 		Assert.False(TestHost.Part("Patella").renderer.enabled);
 		host.NoExceptions();
+
+		// A part right under its system's group has a chain of one: each press shows it alone.
+		host = new TestHost();
+		TestHost.Part("Sternum").parent = TestHost.Part("Skeletal System");
+		host.Select("Sternum").Run("tap 2 250", "tap 2 250");
+		Assert.True(TestHost.Part("Sternum").renderer.enabled);
+		Assert.False(TestHost.Part("Femur").renderer.enabled);
+		host.NoExceptions();
 	}
 
 	[Fact]

@@ -37,6 +37,13 @@ namespace UnityEngine
             return original;
         }
 
+        // A destroyed object is gone from the scene and compares equal to null.
+        public static void Destroy(Object o)
+        {
+            if (o is GameObject go) go.DestroyTree();
+            else o.destroyed = true;
+        }
+
         public static T FindObjectOfType<T>() where T : Component { return FindObjectsOfType<T>().FirstOrDefault(); }
 
         public static T[] FindObjectsOfType<T>() where T : Component
