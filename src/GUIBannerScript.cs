@@ -71,7 +71,7 @@ using System;using System.Linq;using System.Text;using System.Collections;using 
 				ad_width=Screen.width-20;
 				ad_height=120;
 				banner_width=Screen.width-20;
-				banner_height=(int)(Screen.width-6.4102564f);
+				banner_height=(int)(Screen.width/6.4102564f);
 				button_desktop_width=204;
 				button_desktop_height=150;
 				button_android_width=204;
@@ -149,8 +149,10 @@ using System;using System.Linq;using System.Text;using System.Collections;using 
 			elapsedTime=0;
 			startTime+=rotateTime;
 			
-			// Each period only reapplies the orientation choice, so a rotation of the device takes
-			// effect at the next period boundary.
+			// Each period reapplies the orientation choice, so a rotation of the device takes
+			// effect at the next period boundary; Start sets the sizes for the new orientation.
+			if(iSceneControl.inPortrait!=ad_active)
+				Start();
 			if(iSceneControl.inPortrait==true)
 			{
 				ad_active=true;

@@ -37,6 +37,14 @@ public class ExtrasTests
 		host.TapOn(desktop);
 		Assert.Contains("OpenURL http://www.viewer-shop.example/buy.html", host.Output);
 
+		// Turned to portrait after the start, the tablet shows the full-height ad row.
+		host = new TestHost();
+		host.Scene.inPortrait = true;
+		UnityEngine.Screen.width = 800;
+		UnityEngine.Screen.height = 1280;
+		host.Run("frames 1");
+		Assert.Equal(new Rect(80, 1160, 320, 120), host.Screen.First(r => r.style == "AD_TABLET_DESKTOP").rect);
+
 		host = new TestHost(480, 800, "sceneControl2.sceneControl.inPortrait=true");
 		host.TapOn(host.Screen.First(r => r.style == "AD_PHONE_ANDROID"));
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.viewerpro", host.Output);
