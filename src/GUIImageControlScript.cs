@@ -31,17 +31,21 @@ using System;using System.Linq;using System.Text;using System.Collections;using 
 		WWW www = new WWW(url);
 		yield return www;
 		
-		// show is only raised once the download has finished; before that OnGUI draws nothing.
-		image = www.texture;
-		show=true;
+		// show is only raised once the download has finished without error; before that, or after
+		// a failed request, OnGUI draws nothing.
+		if(www.error==null)
+		{
+			image = www.texture;
+			show=true;
+		}
 	}
 	
 	public virtual void  OnGUI ()
 	{
-		// ScaleToFit keeps the aspect ratio inside the full screen; 10 is the image aspect passed
-		// to DrawTexture.
+		// ScaleToFit keeps the aspect ratio inside the full screen; an aspect of 0 takes the
+		// image's own.
 		if(show==true)
-		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), image, ScaleMode.ScaleToFit, true, 10f);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), image, ScaleMode.ScaleToFit, true, 0f);
 	}
 	
 	public virtual void  GetImage (){}

@@ -111,7 +111,8 @@ public class ExtrasTests
 		{
 			var host = new TestHost().Run("add Picture GUIImageControlScript", "frames 2");
 			Assert.Equal(1280, TestHost.Get<GUIImageControlScript>("Picture").image.width);
-			Assert.Contains(host.Screen, r => r.kind == "Texture" && r.rect.width == 1280 && r.rect.height == 800);
+			// The square image keeps its own aspect, centred on the screen.
+			Assert.Contains(host.Screen, r => r.kind == "Texture" && r.rect.Equals(new Rect(240, 0, 800, 800)));
 		});
 	}
 }

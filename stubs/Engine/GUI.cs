@@ -112,7 +112,13 @@ namespace UnityEngine
         public static void Box(Rect r, string text) { Record("Box", r, text, null); }
         public static void Box(Rect r, string text, GUIStyle style) { Record("Box", r, text, style); }
         public static void DrawTexture(Rect r, Texture image) { Record("Texture", r, "<" + Name(image) + ">", null); }
-        public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect) { DrawTexture(r, image); }
+        // ScaleToFit: the picture keeps its aspect (the image's own when 0) and is centred in the rect.
+        public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect)
+        {
+            if (aspect == 0) aspect = (float)image.width / image.height;
+            float width = Math.Min(r.width, r.height * aspect), height = width / aspect;
+            DrawTexture(new Rect(r.x + (r.width - width) / 2, r.y + (r.height - height) / 2, width, height), image);
+        }
 
         public static bool Button(Rect r, string text, GUIStyle style) { controlId++; return Hit(Record("Button", r, text, style)); }
         public static bool Button(Rect r, string text) { return Button(r, text, null); }
