@@ -50,7 +50,8 @@ using System.Collections;
     else{
     	GUI.BeginGroup(rGroup);
 	
-	CheckLoadingProgress();
+	// CheckLoadingProgress is a coroutine, so the scene control runs it.
+	sceneControl.StartCoroutine(CheckLoadingProgress());
 	
 	// The bar is drawn only below 200, because above 200 the label changes style and the load
 	// button appears.
