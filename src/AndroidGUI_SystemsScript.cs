@@ -30,6 +30,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 	public bool downloadWarning = false;
 	public bool allowSelection = true;
 	private bool downloadWarningPassed = false;
+	private int downloadWarningIndex;
 	private bool buyPRO;
 	private bool preparingSplashInfo = true;
 	
@@ -88,9 +89,9 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 		yield return new UnityEngine.WaitForSeconds(1);
 		for (int i = 0; i < Objects.Length; i++)
 		{
-			// AddComponent runs with no check, so every call adds another MeshCollider. That stays
-			// harmless only while callers start this for systems whose hasColliders is false.
-			Objects[i].AddComponent<UnityEngine.MeshCollider>();
+			// An object that already has its MeshCollider, from a pass started earlier for the
+			// same system, gets no second one.
+			if (Objects[i].GetComponent<UnityEngine.MeshCollider>() == null) Objects[i].AddComponent<UnityEngine.MeshCollider>();
 		}
 		for (int i = 0; i < Objects.Length; i++)
 		{
@@ -113,8 +114,8 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 			}
 		}
 		// This is set only after the coroutine finishes, about two seconds later. A second click
-		// during that window sees hasColliders false and starts a second pass, which adds a second
-		// set of colliders.
+		// during that window sees hasColliders false and starts a second pass, which finds the
+		// colliders already there.
 		iTrackingControl.Systems[SystemIndex].SetHasColliders(true);
 		// This clears the single shared splash flag. If two systems are being prepared at once,
 		// the first to finish hides the "Preparing model" label while the other is still running.
@@ -144,7 +145,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 		yield return new UnityEngine.WaitForSeconds(1);
 		for (int i = 0; i < Objects.Length; i++)
 		{
-			Objects[i].AddComponent<UnityEngine.MeshCollider>();
+			if (Objects[i].GetComponent<UnityEngine.MeshCollider>() == null) Objects[i].AddComponent<UnityEngine.MeshCollider>();
 		}
 		for (int i = 0; i < Objects.Length; i++)
 		{
@@ -515,12 +516,11 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 						if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + ButtonHeight + i * (ButtonHeight + Padding), (UnityEngine.Screen.width / 3) - (3 * Padding), ButtonHeight), AnatomySystems[i] + " System | Not Downloaded", iGUIStyles.ANDROID_SYSTEMS_LABEL))
 						{
 							downloadWarning = true;
+							downloadWarningIndex = i;
 						}
-						// downloadWarningPassed is one shared flag, checked for every
-						// not-downloaded row. The first such row reached in the loop after the
-						// user confirms gets the download, not necessarily the row that opened the
-						// warning.
-						if (downloadWarningPassed)
+						// downloadWarningPassed is one shared flag; the row that opened the
+						// warning gets the download once the user confirms.
+						if (downloadWarningPassed && downloadWarningIndex == i)
 						{
 							downloadWarningPassed = false;
 							Download(AnatomySystems[i], i);
@@ -749,8 +749,9 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 						if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + ButtonHeight + i * (ButtonHeight + Padding), (UnityEngine.Screen.width) - (4 * Padding), ButtonHeight), AnatomySystems[i] + " System | Not Downloaded", iGUIStyles.ANDROID_SYSTEMS_LABEL))
 						{
 							downloadWarning = true;
+							downloadWarningIndex = i;
 						}
-						if (downloadWarningPassed)
+						if (downloadWarningPassed && downloadWarningIndex == i)
 						{
 							downloadWarningPassed = false;
 							Download(AnatomySystems[i], i);
@@ -1064,8 +1065,9 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 						if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + ButtonHeight + i * (ButtonHeight + Padding), (UnityEngine.Screen.width) - (4 * Padding), ButtonHeight), AnatomySystems[i] + " System | Not Downloaded", iGUIStyles.ANDROID_SYSTEMS_LABEL))
 						{
 							downloadWarning = true;
+							downloadWarningIndex = i;
 						}
-						if (downloadWarningPassed)
+						if (downloadWarningPassed && downloadWarningIndex == i)
 						{
 							downloadWarningPassed = false;
 							Download(AnatomySystems[i], i);
