@@ -597,11 +597,13 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             // Every query field except message is always sent empty.
             WWW w = new WWW("http://www.app-vendor.example/process-submission.php?object=" + string.Empty + "&image=" + string.Empty + "&text=" + string.Empty + "&book=" + string.Empty + "&email=" + string.Empty + "&message=" + WWW.EscapeURL(feedbackText));
             yield return w;
-            // An error is only logged. messageSent still becomes true below, so the thank-you
-            // label appears whether or not the request succeeded.
+            // An error is logged and the thank-you label is not shown, so the message can be sent
+            // again.
             if (w.error != (string) null)
             {
                 Debug.Log(w.error);
+                w.Dispose();
+                yield break;
             }
             w.Dispose();
             // The thank-you state lasts 5 seconds, then the normal prompt returns. feedbackText is
@@ -749,7 +751,7 @@ public class AndroidGUI_HelpScript : MonoBehaviour
         // computed when that section is opened.
         this.CalculateHeightOfScrollableArea();
         this.style_active = this.iGUIStyles.ANDROID_HELP_BUTTON_ACTIVE;
-        this.style_not_active = this.iGUIStyles.ANDROID_HELP_BUTTON_ACTIVE;
+        this.style_not_active = this.iGUIStyles.ANDROID_HELP_BUTTON_NOT_ACTIVE;
     }
 
     /// <summary>
