@@ -25,8 +25,9 @@ public class AndroidGUIObjectNameDisplayScript : MonoBehaviour {
 		iStyle = GameObject.Find("GUIStyles").GetComponent<GUIStyles>();
 		iMenu = GameObject.Find("AndroidGUI_Menu").GetComponent<AndroidGUI_MenuScript>();
 		
+		// No name is measured yet, so the first target's width is measured too.
 		labelWidth = 0;
-		currentCameraTarget = iCamScript.currentTarget.name;
+		currentCameraTarget = null;
 	}
 	
 	public void OnGUI() {

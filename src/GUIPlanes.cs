@@ -107,8 +107,8 @@ using System;using System.Linq;using System.Text;using System.Collections;using 
 	
 	// calculate for posterior and anterior
 	public virtual void  HandlePosteriorAnterior (int angle, int clamp){
-		// Comparing against 0 alone means an angle near 360 never shows Anterior.
-		if(Mathf.Abs(0-angle)<clamp)
+		// An angle near 360 is near 0 too, so both sides of zero show Anterior.
+		if(Mathf.Abs(0-angle)<clamp || Mathf.Abs(360-angle)<clamp)
 			GUIPlanesTxtScript.SetLabel("Anterior");
 		
 		if(Mathf.Abs(180-angle)<clamp)

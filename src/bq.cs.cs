@@ -6,14 +6,13 @@ using System.Collections;
 public class bq : MonoBehaviour
 {
 	/// <summary>
-	/// Holding a mouse button starts a new coroutine each frame, so several fades can run at once
-	/// on the same material.
+	/// Each press of a mouse button starts one fade, which runs to its end while the button is held.
 	/// </summary>
 	public virtual void  Update ()
 	{
-		if (Input.GetMouseButton (0))
+		if (Input.GetMouseButtonDown (0))
 			StartCoroutine (SmoothFade (collider));
-		if (Input.GetMouseButton (1))
+		if (Input.GetMouseButtonDown (1))
 			StartCoroutine (SmoothFadeReverse (collider));
 	}
 
