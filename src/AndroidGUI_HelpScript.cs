@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class AndroidGUI_HelpScript : MonoBehaviour
@@ -124,12 +122,12 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             this.heightOfScrollableArea = 0;
             // With Padding 5, this 405 matches the bottom of the lowest main row in the landscape
             // panel: 9*5+320+40 = 405.
-            this.heightOfScrollableArea = Extensions.get_length((System.Array) this.itemCount) * 40 + Extensions.get_length((System.Array) this.itemCount) * 5;
+            this.heightOfScrollableArea = this.itemCount.Length * 40 + this.itemCount.Length * 5;
         }
         else if (this.currentHelpSectionState == helpSectionState.commands)
         {
             this.heightOfScrollableArea_commands = 0;
-            this.heightOfScrollableArea_commands = Extensions.get_length((System.Array) this.itemCount_commands) * 40 + Extensions.get_length((System.Array) this.itemCount_commands) * 5 - 20;
+            this.heightOfScrollableArea_commands = this.itemCount_commands.Length * 40 + this.itemCount_commands.Length * 5 - 20;
         }
     }
 
@@ -138,21 +136,21 @@ public class AndroidGUI_HelpScript : MonoBehaviour
         GUI.BeginGroup(this.GUIHelpGroup.GetRectangle());
         if (this.currentHelpSectionState == helpSectionState.main)
         {
-            GUI.DrawTexture(new Rect((float) 0, (float) this.Padding, (float) 40, (float) 40), (Texture) this.tCommandsButton);
+            GUI.DrawTexture(new Rect(0, this.Padding, 40, 40), this.tCommandsButton);
             // Portrait strip: two columns, each half the screen wide. Each button fills its column
             // after a 40 px icon, e.g. 720/2-10-40 = 310 px. Rows step by 45.
-            if (GUI.Button(new Rect((float) 40, (float) this.Padding, (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "Controls", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            if (GUI.Button(new Rect(40, this.Padding, Screen.width / 2 - 2 * this.Padding - 40, 40), "Controls", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.commands;
                 this.CalculateHeightOfScrollableArea();
             }
-            GUI.DrawTexture(new Rect((float) (Screen.width / 2), (float) this.Padding, (float) 40, (float) 40), (Texture) this.tOptionsButton);
-            if (GUI.Button(new Rect((float) (Screen.width / 2 + 40), (float) this.Padding, (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "Options", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(Screen.width / 2, this.Padding, 40, 40), this.tOptionsButton);
+            if (GUI.Button(new Rect(Screen.width / 2 + 40, this.Padding, Screen.width / 2 - 2 * this.Padding - 40, 40), "Options", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.options;
             }
-            GUI.DrawTexture(new Rect((float) 0, (float) (this.Padding + 45), (float) 40, (float) 40), (Texture) this.tFeedbackButton);
-            if (GUI.Button(new Rect((float) 40, (float) (this.Padding + 45), (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "Send Feedback", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(0, this.Padding + 45, 40, 40), this.tFeedbackButton);
+            if (GUI.Button(new Rect(40, this.Padding + 45, Screen.width / 2 - 2 * this.Padding - 40, 40), "Send Feedback", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.feedback;
                 this.CalculateHeightOfScrollableArea();
@@ -161,8 +159,8 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             // empty.
             if (!this.iSceneControl.inIPadFull && !this.iSceneControl.inIPadLite)
             {
-                GUI.DrawTexture(new Rect((float) (Screen.width / 2), (float) (this.Padding + 45), (float) 40, (float) 40), (Texture) this.tRateAppButton);
-                if (GUI.Button(new Rect((float) (Screen.width / 2 + 40), (float) (this.Padding + 45), (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "Rate App", this.iGUIStyles.ANDROID_HELP_BUTTON))
+                GUI.DrawTexture(new Rect(Screen.width / 2, this.Padding + 45, 40, 40), this.tRateAppButton);
+                if (GUI.Button(new Rect(Screen.width / 2 + 40, this.Padding + 45, Screen.width / 2 - 2 * this.Padding - 40, 40), "Rate App", this.iGUIStyles.ANDROID_HELP_BUTTON))
                 {
                     if (this.iSceneControl.adsEdition)
                     {
@@ -192,27 +190,27 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                     }
                 }
             }
-            GUI.DrawTexture(new Rect((float) 0, (float) (this.Padding + 90), (float) 40, (float) 40), (Texture) this.tFacebookButton);
-            if (GUI.Button(new Rect((float) 40, (float) (this.Padding + 90), (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "Facebook", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(0, this.Padding + 90, 40, 40), this.tFacebookButton);
+            if (GUI.Button(new Rect(40, this.Padding + 90, Screen.width / 2 - 2 * this.Padding - 40, 40), "Facebook", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 Application.OpenURL("https://www.facebook.com/pages/app-vendor/000000000000000");
                 Application.Quit();
             }
-            GUI.DrawTexture(new Rect((float) (Screen.width / 2), (float) (this.Padding + 90), (float) 40, (float) 40), (Texture) this.tTwitterButton);
-            if (GUI.Button(new Rect((float) (Screen.width / 2 + 40), (float) (this.Padding + 90), (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "Twitter", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(Screen.width / 2, this.Padding + 90, 40, 40), this.tTwitterButton);
+            if (GUI.Button(new Rect(Screen.width / 2 + 40, this.Padding + 90, Screen.width / 2 - 2 * this.Padding - 40, 40), "Twitter", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 Application.OpenURL("https://twitter.com/#!/app_vendor");
                 Application.Quit();
             }
-            GUI.DrawTexture(new Rect((float) 0, (float) (this.Padding + 135), (float) 40, (float) 40), (Texture) this.tWWWButton);
-            if (GUI.Button(new Rect((float) 40, (float) (this.Padding + 135), (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "www.app-vendor.example", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(0, this.Padding + 135, 40, 40), this.tWWWButton);
+            if (GUI.Button(new Rect(40, this.Padding + 135, Screen.width / 2 - 2 * this.Padding - 40, 40), "www.app-vendor.example", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 Application.OpenURL("http://www.app-vendor.example");
                 Application.Quit();
             }
-            GUI.DrawTexture(new Rect((float) (Screen.width / 2), (float) (this.Padding + 135), (float) 40, (float) 40), (Texture) this.tWin);
-            GUI.DrawTexture(new Rect((float) (Screen.width / 2 + 40), (float) (this.Padding + 135), (float) 40, (float) 40), (Texture) this.tMac);
-            if (GUI.Button(new Rect((float) (Screen.width / 2 + 80), (float) (this.Padding + 135), (float) (Screen.width / 2 - 2 * this.Padding - 40), (float) 40), "Desktop Version", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(Screen.width / 2, this.Padding + 135, 40, 40), this.tWin);
+            GUI.DrawTexture(new Rect(Screen.width / 2 + 40, this.Padding + 135, 40, 40), this.tMac);
+            if (GUI.Button(new Rect(Screen.width / 2 + 80, this.Padding + 135, Screen.width / 2 - 2 * this.Padding - 40, 40), "Desktop Version", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 Application.OpenURL("http://www.app-vendor.example/buy.html");
                 Application.Quit();
@@ -226,43 +224,43 @@ public class AndroidGUI_HelpScript : MonoBehaviour
         }
         else if (this.currentHelpSectionState == helpSectionState.options)
         {
-            GUI.DrawTexture(new Rect((float) 0, (float) this.Padding, (float) 40, (float) 40), (Texture) this.tBackButton);
-            if (GUI.Button(new Rect((float) 40, (float) this.Padding, (float) (Screen.width - 50), (float) 40), "Go Back", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(0, this.Padding, 40, 40), this.tBackButton);
+            if (GUI.Button(new Rect(40, this.Padding, Screen.width - 50, 40), "Go Back", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.main;
             }
             // The label shows the FPS state read in LateUpdate, so after a toggle it shows the new
             // value from the next frame on.
-            if (GUI.Button(new Rect((float) 0, (float) (this.Padding + 45), (float) (Screen.width - 5), (float) 40), RuntimeServices.op_Addition(RuntimeServices.op_Addition("FPS [", this.fpsState), "]"), this.iGUIStyles.ANDROID_HELP_BUTTON))
+            if (GUI.Button(new Rect(0, this.Padding + 45, Screen.width - 5, 40), "FPS [" + this.fpsState + "]", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 this.iFPS.show = !this.iFPS.show;
             }
         }
         else if (this.currentHelpSectionState == helpSectionState.feedback)
         {
-            GUI.DrawTexture(new Rect((float) 0, (float) this.Padding, (float) 40, (float) 40), (Texture) this.tBackButton);
-            if (GUI.Button(new Rect((float) 40, (float) this.Padding, (float) 160, (float) 40), "Go Back", this.iGUIStyles.ANDROID_HELP_BUTTON))
+            GUI.DrawTexture(new Rect(0, this.Padding, 40, 40), this.tBackButton);
+            if (GUI.Button(new Rect(40, this.Padding, 160, 40), "Go Back", this.iGUIStyles.ANDROID_HELP_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.main;
             }
             if (this.messageSent)
             {
-                GUI.Label(new Rect((float) 0, (float) (this.Padding + 45), (float) 200, (float) 75), "Thank you!", this.iGUIStyles.ANDROID_FEEDBACK);
+                GUI.Label(new Rect(0, this.Padding + 45, 200, 75), "Thank you!", this.iGUIStyles.ANDROID_FEEDBACK);
             }
             else
             {
-                GUI.Label(new Rect((float) 0, (float) (this.Padding + 45), (float) 200, (float) 75), "We welcome your feedback, good or bad, as well as any suggestions you may have. Include your email if you want to be contacted.", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+                GUI.Label(new Rect(0, this.Padding + 45, 200, 75), "We welcome your feedback, good or bad, as well as any suggestions you may have. Include your email if you want to be contacted.", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
             }
             // The text area starts at x 205 and is Screen.width-215 wide, so it ends at the
             // group's right edge (Screen.width-10). Its bottom is at Padding+150, inside the 185
             // px strip.
-            this.feedbackText = GUI.TextArea(new Rect((float) 205, (float) (this.Padding + 45), (float) (Screen.width - 215), (float) 105), this.feedbackText, 400);
+            this.feedbackText = GUI.TextArea(new Rect(205, this.Padding + 45, Screen.width - 215, 105), this.feedbackText, 400);
             // GUI.Button comes first in the && so the Send button is drawn every frame; with the
             // operands swapped, the button would vanish while the placeholder text is shown.
             // Clicks are ignored while the text is exactly "Message empty".
-            if ((GUI.Button(new Rect((float) 205, (float) this.Padding, (float) (Screen.width - 50 - 120), (float) 40), "Send Feedback", this.iGUIStyles.ANDROID_HELP_BUTTON)) && (this.feedbackText != "Message empty"))
+            if ((GUI.Button(new Rect(205, this.Padding, Screen.width - 50 - 120, 40), "Send Feedback", this.iGUIStyles.ANDROID_HELP_BUTTON)) && (this.feedbackText != "Message empty"))
             {
-                Debug.Log(RuntimeServices.op_Addition("feedback: ", this.feedbackText));
+                Debug.Log("feedback: " + this.feedbackText);
                 this.StartCoroutine(this.SendFeedback(this.feedbackText));
             }
             // This runs after the TextArea, so while messageEmpty is true the placeholder
@@ -286,20 +284,20 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             // The whole main list lives in one scroll view as tall as the panel. Its content
             // height comes from CalculateHeightOfScrollableArea, so rows added below must also be
             // counted in itemCount.
-            this.scrollViewVector = GUI.BeginScrollView(new Rect((float) this.Padding, (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding), (float) (Screen.height - 2 * this.Padding)), this.scrollViewVector, new Rect((float) this.Padding, (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding), (float) this.heightOfScrollableArea));
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) this.Padding, (float) 40, (float) 40), (Texture) this.tCommandsButton);
-            if (GUI.Button(new Rect((float) (this.Padding + 40), (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Controls", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+            this.scrollViewVector = GUI.BeginScrollView(new Rect(this.Padding, this.Padding, Screen.width / 3 - 3 * this.Padding, Screen.height - 2 * this.Padding), this.scrollViewVector, new Rect(this.Padding, this.Padding, Screen.width / 3 - 3 * this.Padding, this.heightOfScrollableArea));
+            GUI.DrawTexture(new Rect(this.Padding, this.Padding, 40, 40), this.tCommandsButton);
+            if (GUI.Button(new Rect(this.Padding + 40, this.Padding, Screen.width / 3 - 3 * this.Padding - 40, 40), "Controls", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.commands;
                 this.CalculateHeightOfScrollableArea();
             }
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) ((2 * this.Padding) + 40), (float) 40, (float) 40), (Texture) this.tOptionsButton);
-            if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((2 * this.Padding) + 40), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Options", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+            GUI.DrawTexture(new Rect(this.Padding, (2 * this.Padding) + 40, 40, 40), this.tOptionsButton);
+            if (GUI.Button(new Rect(this.Padding + 40, (2 * this.Padding) + 40, Screen.width / 3 - 3 * this.Padding - 40, 40), "Options", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.options;
             }
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) ((3 * this.Padding) + 80), (float) 40, (float) 40), (Texture) this.tFeedbackButton);
-            if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((3 * this.Padding) + 80), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Send Feedback", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+            GUI.DrawTexture(new Rect(this.Padding, (3 * this.Padding) + 80, 40, 40), this.tFeedbackButton);
+            if (GUI.Button(new Rect(this.Padding + 40, (3 * this.Padding) + 80, Screen.width / 3 - 3 * this.Padding - 40, 40), "Send Feedback", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.feedback;
                 this.CalculateHeightOfScrollableArea();
@@ -308,28 +306,28 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             // the ad-free row above Desktop Version.
             if (this.iSceneControl.inAmazon)
             {
-                GUI.DrawTexture(new Rect((float) this.Padding, (float) ((5 * this.Padding) + 120), (float) 40, (float) 40), (Texture) this.tFacebookButton);
-                if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((5 * this.Padding) + 120), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Facebook", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                GUI.DrawTexture(new Rect(this.Padding, (5 * this.Padding) + 120, 40, 40), this.tFacebookButton);
+                if (GUI.Button(new Rect(this.Padding + 40, (5 * this.Padding) + 120, Screen.width / 3 - 3 * this.Padding - 40, 40), "Facebook", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                 {
                     Application.OpenURL("https://www.facebook.com/pages/app-vendor/000000000000000");
                     Application.Quit();
                 }
-                GUI.DrawTexture(new Rect((float) this.Padding, (float) ((6 * this.Padding) + 160), (float) 40, (float) 40), (Texture) this.tTwitterButton);
-                if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((6 * this.Padding) + 160), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Twitter", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                GUI.DrawTexture(new Rect(this.Padding, (6 * this.Padding) + 160, 40, 40), this.tTwitterButton);
+                if (GUI.Button(new Rect(this.Padding + 40, (6 * this.Padding) + 160, Screen.width / 3 - 3 * this.Padding - 40, 40), "Twitter", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                 {
                     Application.OpenURL("https://twitter.com/#!/app_vendor");
                     Application.Quit();
                 }
-                GUI.DrawTexture(new Rect((float) this.Padding, (float) ((7 * this.Padding) + 200), (float) 40, (float) 40), (Texture) this.tWWWButton);
-                if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((7 * this.Padding) + 200), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "www.app-vendor.example", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                GUI.DrawTexture(new Rect(this.Padding, (7 * this.Padding) + 200, 40, 40), this.tWWWButton);
+                if (GUI.Button(new Rect(this.Padding + 40, (7 * this.Padding) + 200, Screen.width / 3 - 3 * this.Padding - 40, 40), "www.app-vendor.example", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                 {
                     Application.OpenURL("http://www.app-vendor.example");
                     Application.Quit();
                 }
                 if (this.iSceneControl.adsEdition)
                 {
-                    GUI.DrawTexture(new Rect((float) this.Padding, (float) ((8 * this.Padding) + 240), (float) 40, (float) 40), (Texture) this.tAnatronicaPro);
-                    if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((8 * this.Padding) + 240), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Anatronica ADS FREE", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                    GUI.DrawTexture(new Rect(this.Padding, (8 * this.Padding) + 240, 40, 40), this.tAnatronicaPro);
+                    if (GUI.Button(new Rect(this.Padding + 40, (8 * this.Padding) + 240, Screen.width / 3 - 3 * this.Padding - 40, 40), "Anatronica ADS FREE", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                     {
                         if (this.iSceneControl.inAmazon)
                         {
@@ -341,9 +339,9 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                         }
                         Application.Quit();
                     }
-                    GUI.DrawTexture(new Rect((float) this.Padding, (float) ((9 * this.Padding) + 280), (float) 40, (float) 40), (Texture) this.tWin);
-                    GUI.DrawTexture(new Rect((float) (this.Padding + 40), (float) ((9 * this.Padding) + 280), (float) 40, (float) 40), (Texture) this.tMac);
-                    if (GUI.Button(new Rect((float) (this.Padding + 80), (float) ((9 * this.Padding) + 280), (float) (Screen.width / 3 - 3 * this.Padding - 80), (float) 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                    GUI.DrawTexture(new Rect(this.Padding, (9 * this.Padding) + 280, 40, 40), this.tWin);
+                    GUI.DrawTexture(new Rect(this.Padding + 40, (9 * this.Padding) + 280, 40, 40), this.tMac);
+                    if (GUI.Button(new Rect(this.Padding + 80, (9 * this.Padding) + 280, Screen.width / 3 - 3 * this.Padding - 80, 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                     {
                         Application.OpenURL("http://www.app-vendor.example/buy.html");
                         Application.Quit();
@@ -351,9 +349,9 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect((float) this.Padding, (float) ((8 * this.Padding) + 240), (float) 40, (float) 40), (Texture) this.tWin);
-                    GUI.DrawTexture(new Rect((float) (this.Padding + 40), (float) ((8 * this.Padding) + 240), (float) 40, (float) 40), (Texture) this.tMac);
-                    if (GUI.Button(new Rect((float) (this.Padding + 80), (float) ((8 * this.Padding) + 240), (float) (Screen.width / 3 - 3 * this.Padding - 80), (float) 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                    GUI.DrawTexture(new Rect(this.Padding, (8 * this.Padding) + 240, 40, 40), this.tWin);
+                    GUI.DrawTexture(new Rect(this.Padding + 40, (8 * this.Padding) + 240, 40, 40), this.tMac);
+                    if (GUI.Button(new Rect(this.Padding + 80, (8 * this.Padding) + 240, Screen.width / 3 - 3 * this.Padding - 80, 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                     {
                         Application.OpenURL("http://www.app-vendor.example/buy.html");
                         Application.Quit();
@@ -364,8 +362,8 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             {
                 // Rate App takes row four here. Facebook, Twitter, www and the edition rows below
                 // are 40 px lower than in the branch above.
-                GUI.DrawTexture(new Rect((float) this.Padding, (float) ((4 * this.Padding) + 120), (float) 40, (float) 40), (Texture) this.tRateAppButton);
-                if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((4 * this.Padding) + 120), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Rate App", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                GUI.DrawTexture(new Rect(this.Padding, (4 * this.Padding) + 120, 40, 40), this.tRateAppButton);
+                if (GUI.Button(new Rect(this.Padding + 40, (4 * this.Padding) + 120, Screen.width / 3 - 3 * this.Padding - 40, 40), "Rate App", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                 {
                     if (this.iSceneControl.adsEdition)
                     {
@@ -392,35 +390,35 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                         Application.Quit();
                     }
                 }
-                GUI.DrawTexture(new Rect((float) this.Padding, (float) ((5 * this.Padding) + 160), (float) 40, (float) 40), (Texture) this.tFacebookButton);
-                if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((5 * this.Padding) + 160), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Facebook", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                GUI.DrawTexture(new Rect(this.Padding, (5 * this.Padding) + 160, 40, 40), this.tFacebookButton);
+                if (GUI.Button(new Rect(this.Padding + 40, (5 * this.Padding) + 160, Screen.width / 3 - 3 * this.Padding - 40, 40), "Facebook", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                 {
                     Application.OpenURL("https://www.facebook.com/pages/app-vendor/000000000000000");
                     Application.Quit();
                 }
-                GUI.DrawTexture(new Rect((float) this.Padding, (float) ((6 * this.Padding) + 200), (float) 40, (float) 40), (Texture) this.tTwitterButton);
-                if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((6 * this.Padding) + 200), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Twitter", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                GUI.DrawTexture(new Rect(this.Padding, (6 * this.Padding) + 200, 40, 40), this.tTwitterButton);
+                if (GUI.Button(new Rect(this.Padding + 40, (6 * this.Padding) + 200, Screen.width / 3 - 3 * this.Padding - 40, 40), "Twitter", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                 {
                     Application.OpenURL("https://twitter.com/#!/app_vendor");
                     Application.Quit();
                 }
-                GUI.DrawTexture(new Rect((float) this.Padding, (float) ((7 * this.Padding) + 240), (float) 40, (float) 40), (Texture) this.tWWWButton);
-                if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((7 * this.Padding) + 240), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "www.app-vendor.example", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                GUI.DrawTexture(new Rect(this.Padding, (7 * this.Padding) + 240, 40, 40), this.tWWWButton);
+                if (GUI.Button(new Rect(this.Padding + 40, (7 * this.Padding) + 240, Screen.width / 3 - 3 * this.Padding - 40, 40), "www.app-vendor.example", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                 {
                     Application.OpenURL("http://www.app-vendor.example");
                     Application.Quit();
                 }
                 if (this.iSceneControl.adsEdition)
                 {
-                    GUI.DrawTexture(new Rect((float) this.Padding, (float) ((8 * this.Padding) + 280), (float) 40, (float) 40), (Texture) this.tAnatronicaPro);
-                    if (GUI.Button(new Rect((float) (this.Padding + 40), (float) ((8 * this.Padding) + 280), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Anatronica ADS FREE", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                    GUI.DrawTexture(new Rect(this.Padding, (8 * this.Padding) + 280, 40, 40), this.tAnatronicaPro);
+                    if (GUI.Button(new Rect(this.Padding + 40, (8 * this.Padding) + 280, Screen.width / 3 - 3 * this.Padding - 40, 40), "Anatronica ADS FREE", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                     {
                         Application.OpenURL("https://market.android.com/details?id=com.SyviVia.AnatronicaPro");
                         Application.Quit();
                     }
-                    GUI.DrawTexture(new Rect((float) this.Padding, (float) ((9 * this.Padding) + 320), (float) 40, (float) 40), (Texture) this.tWin);
-                    GUI.DrawTexture(new Rect((float) (this.Padding + 40), (float) ((9 * this.Padding) + 320), (float) 40, (float) 40), (Texture) this.tMac);
-                    if (GUI.Button(new Rect((float) (this.Padding + 80), (float) ((9 * this.Padding) + 320), (float) (Screen.width / 3 - 3 * this.Padding - 80), (float) 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                    GUI.DrawTexture(new Rect(this.Padding, (9 * this.Padding) + 320, 40, 40), this.tWin);
+                    GUI.DrawTexture(new Rect(this.Padding + 40, (9 * this.Padding) + 320, 40, 40), this.tMac);
+                    if (GUI.Button(new Rect(this.Padding + 80, (9 * this.Padding) + 320, Screen.width / 3 - 3 * this.Padding - 80, 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                     {
                         Application.OpenURL("http://www.app-vendor.example/buy.html");
                         Application.Quit();
@@ -428,9 +426,9 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect((float) this.Padding, (float) ((8 * this.Padding) + 280), (float) 40, (float) 40), (Texture) this.tWin);
-                    GUI.DrawTexture(new Rect((float) (this.Padding + 40), (float) ((8 * this.Padding) + 280), (float) 40, (float) 40), (Texture) this.tMac);
-                    if (GUI.Button(new Rect((float) (this.Padding + 80), (float) ((8 * this.Padding) + 280), (float) (Screen.width / 3 - 3 * this.Padding - 80), (float) 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+                    GUI.DrawTexture(new Rect(this.Padding, (8 * this.Padding) + 280, 40, 40), this.tWin);
+                    GUI.DrawTexture(new Rect(this.Padding + 40, (8 * this.Padding) + 280, 40, 40), this.tMac);
+                    if (GUI.Button(new Rect(this.Padding + 80, (8 * this.Padding) + 280, Screen.width / 3 - 3 * this.Padding - 80, 40), "Desktop Version", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
                     {
                         Application.OpenURL("http://www.app-vendor.example/buy.html");
                         Application.Quit();
@@ -444,54 +442,54 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             // The commands viewport is 60 px shorter than the panel, and its content 30 px
             // narrower than the viewport. The content height is heightOfScrollableArea_commands
             // (700 with 16 items). The lowest row ends at 10*5+525+40 = 615.
-            this.scrollViewVector_commands = GUI.BeginScrollView(new Rect((float) this.Padding, (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding), (float) ((Screen.height - 2 * this.Padding) - 60)), this.scrollViewVector_commands, new Rect((float) this.Padding, (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding - 30), (float) this.heightOfScrollableArea_commands));
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) this.Padding, (float) 40, (float) 40), (Texture) this.tBackButton);
-            if (GUI.Button(new Rect((float) (this.Padding + 40), (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Go Back", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+            this.scrollViewVector_commands = GUI.BeginScrollView(new Rect(this.Padding, this.Padding, Screen.width / 3 - 3 * this.Padding, (Screen.height - 2 * this.Padding) - 60), this.scrollViewVector_commands, new Rect(this.Padding, this.Padding, Screen.width / 3 - 3 * this.Padding - 30, this.heightOfScrollableArea_commands));
+            GUI.DrawTexture(new Rect(this.Padding, this.Padding, 40, 40), this.tBackButton);
+            if (GUI.Button(new Rect(this.Padding + 40, this.Padding, Screen.width / 3 - 3 * this.Padding - 40, 40), "Go Back", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.main;
                 // Resets the main height on the way back, since the main list may be taller or
                 // shorter than the commands list.
                 this.CalculateHeightOfScrollableArea();
             }
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) (this.Padding + 45), (float) 40, (float) 40), (Texture) this.tReset);
-            GUI.Label(new Rect((float) 45, (float) (this.Padding + 45), (float) this.GUIHelpLabelWidthLong, (float) 40), "Camera Reset", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) (this.Padding + 85), (float) 40, (float) 40), (Texture) this.tLeft);
-            GUI.DrawTexture(new Rect((float) 45, (float) (this.Padding + 85), (float) 40, (float) 40), (Texture) this.tRight);
-            GUI.Label(new Rect((float) 90, (float) (this.Padding + 85), (float) this.GUIHelpLabelWidthShort, (float) 40), "Camera Rotate Left/Right", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((2 * this.Padding) + 125), (float) 40, (float) 40), (Texture) this.tRegion);
-            GUI.Label(new Rect((float) 45, (float) ((2 * this.Padding) + 125), (float) this.GUIHelpLabelWidthLong, (float) 40), "Toogle Isolate Mode", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((3 * this.Padding) + 165), (float) 40, (float) 40), (Texture) this.tObjectState);
-            GUI.Label(new Rect((float) 45, (float) ((3 * this.Padding) + 165), (float) this.GUIHelpLabelWidthLong, (float) 40), "Cycle Object States", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((4 * this.Padding) + 205), (float) 40, (float) 40), (Texture) this.tIncreaseRadius);
-            GUI.DrawTexture(new Rect((float) 45, (float) ((4 * this.Padding) + 205), (float) 40, (float) 40), (Texture) this.tDecreaseRadius);
-            GUI.Label(new Rect((float) 90, (float) ((4 * this.Padding) + 205), (float) this.GUIHelpLabelWidthShort, (float) 60), "Increase/Decrease Radius", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) ((4 * this.Padding) + 245), (float) 40, (float) 40), (Texture) this.tPower);
-            GUI.Label(new Rect((float) 45, (float) ((4 * this.Padding) + 245), (float) this.GUIHelpLabelWidthLong, (float) 40), "Exit App", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((4 * this.Padding) + 285), (float) 40, (float) 40), (Texture) this.tPanUp);
-            GUI.DrawTexture(new Rect((float) 45, (float) ((4 * this.Padding) + 285), (float) 40, (float) 40), (Texture) this.tPanDown);
-            GUI.Label(new Rect((float) 90, (float) ((4 * this.Padding) + 285), (float) this.GUIHelpLabelWidthShort, (float) 60), "Camera Pan Up/Down", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((5 * this.Padding) + 325), (float) 40, (float) 40), (Texture) this.tSystems);
-            GUI.Label(new Rect((float) 45, (float) ((5 * this.Padding) + 325), (float) this.GUIHelpLabelWidthLong, (float) 40), "Anatomy Systems", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((6 * this.Padding) + 365), (float) 40, (float) 40), (Texture) this.tHierarchy);
-            GUI.Label(new Rect((float) 45, (float) ((6 * this.Padding) + 365), (float) this.GUIHelpLabelWidthLong, (float) 40), "Show Object Hierarchy", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((7 * this.Padding) + 405), (float) 40, (float) 40), (Texture) this.tHelp);
-            GUI.Label(new Rect((float) 45, (float) ((7 * this.Padding) + 405), (float) 180, (float) 60), "Show Help", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((8 * this.Padding) + 445), (float) 40, (float) 40), (Texture) this.tData);
-            GUI.Label(new Rect((float) 45, (float) ((8 * this.Padding) + 445), (float) 180, (float) 60), "Show Object Data", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((9 * this.Padding) + 485), (float) 40, (float) 40), (Texture) this.tQuiz);
-            GUI.Label(new Rect((float) 45, (float) ((9 * this.Padding) + 485), (float) this.GUIHelpLabelWidthLong, (float) 40), "Start Quiz", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
-            GUI.DrawTexture(new Rect((float) 5, (float) ((10 * this.Padding) + 525), (float) 40, (float) 40), (Texture) this.tExitMenu);
-            GUI.Label(new Rect((float) 45, (float) ((10 * this.Padding) + 525), (float) this.GUIHelpLabelWidthLong, (float) 40), "Go to Main Menu", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(this.Padding, this.Padding + 45, 40, 40), this.tReset);
+            GUI.Label(new Rect(45, this.Padding + 45, this.GUIHelpLabelWidthLong, 40), "Camera Reset", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, this.Padding + 85, 40, 40), this.tLeft);
+            GUI.DrawTexture(new Rect(45, this.Padding + 85, 40, 40), this.tRight);
+            GUI.Label(new Rect(90, this.Padding + 85, this.GUIHelpLabelWidthShort, 40), "Camera Rotate Left/Right", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (2 * this.Padding) + 125, 40, 40), this.tRegion);
+            GUI.Label(new Rect(45, (2 * this.Padding) + 125, this.GUIHelpLabelWidthLong, 40), "Toogle Isolate Mode", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (3 * this.Padding) + 165, 40, 40), this.tObjectState);
+            GUI.Label(new Rect(45, (3 * this.Padding) + 165, this.GUIHelpLabelWidthLong, 40), "Cycle Object States", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (4 * this.Padding) + 205, 40, 40), this.tIncreaseRadius);
+            GUI.DrawTexture(new Rect(45, (4 * this.Padding) + 205, 40, 40), this.tDecreaseRadius);
+            GUI.Label(new Rect(90, (4 * this.Padding) + 205, this.GUIHelpLabelWidthShort, 60), "Increase/Decrease Radius", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(this.Padding, (4 * this.Padding) + 245, 40, 40), this.tPower);
+            GUI.Label(new Rect(45, (4 * this.Padding) + 245, this.GUIHelpLabelWidthLong, 40), "Exit App", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (4 * this.Padding) + 285, 40, 40), this.tPanUp);
+            GUI.DrawTexture(new Rect(45, (4 * this.Padding) + 285, 40, 40), this.tPanDown);
+            GUI.Label(new Rect(90, (4 * this.Padding) + 285, this.GUIHelpLabelWidthShort, 60), "Camera Pan Up/Down", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (5 * this.Padding) + 325, 40, 40), this.tSystems);
+            GUI.Label(new Rect(45, (5 * this.Padding) + 325, this.GUIHelpLabelWidthLong, 40), "Anatomy Systems", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (6 * this.Padding) + 365, 40, 40), this.tHierarchy);
+            GUI.Label(new Rect(45, (6 * this.Padding) + 365, this.GUIHelpLabelWidthLong, 40), "Show Object Hierarchy", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (7 * this.Padding) + 405, 40, 40), this.tHelp);
+            GUI.Label(new Rect(45, (7 * this.Padding) + 405, 180, 60), "Show Help", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (8 * this.Padding) + 445, 40, 40), this.tData);
+            GUI.Label(new Rect(45, (8 * this.Padding) + 445, 180, 60), "Show Object Data", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (9 * this.Padding) + 485, 40, 40), this.tQuiz);
+            GUI.Label(new Rect(45, (9 * this.Padding) + 485, this.GUIHelpLabelWidthLong, 40), "Start Quiz", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
+            GUI.DrawTexture(new Rect(5, (10 * this.Padding) + 525, 40, 40), this.tExitMenu);
+            GUI.Label(new Rect(45, (10 * this.Padding) + 525, this.GUIHelpLabelWidthLong, 40), "Go to Main Menu", this.iGUIStyles.ANDROID_OBJECT_DATA_SMALLER);
             GUI.EndScrollView();
         }
         else if (this.currentHelpSectionState == helpSectionState.options)
         {
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) this.Padding, (float) 40, (float) 40), (Texture) this.tBackButton);
-            if (GUI.Button(new Rect((float) (this.Padding + 40), (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Go Back", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+            GUI.DrawTexture(new Rect(this.Padding, this.Padding, 40, 40), this.tBackButton);
+            if (GUI.Button(new Rect(this.Padding + 40, this.Padding, Screen.width / 3 - 3 * this.Padding - 40, 40), "Go Back", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.main;
             }
-            if (GUI.Button(new Rect((float) this.Padding, (float) (this.Padding + 45), (float) (Screen.width / 3 - 3 * this.Padding), (float) 40), RuntimeServices.op_Addition(RuntimeServices.op_Addition("FPS [", this.fpsState), "]"), this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+            if (GUI.Button(new Rect(this.Padding, this.Padding + 45, Screen.width / 3 - 3 * this.Padding, 40), "FPS [" + this.fpsState + "]", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
             {
                 // Only flips the FPS component's flag. fpsState follows it in LateUpdate while the
                 // panel is active.
@@ -500,26 +498,26 @@ public class AndroidGUI_HelpScript : MonoBehaviour
         }
         else if (this.currentHelpSectionState == helpSectionState.feedback)
         {
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) this.Padding, (float) 40, (float) 40), (Texture) this.tBackButton);
-            if (GUI.Button(new Rect((float) (this.Padding + 40), (float) this.Padding, (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Go Back", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
+            GUI.DrawTexture(new Rect(this.Padding, this.Padding, 40, 40), this.tBackButton);
+            if (GUI.Button(new Rect(this.Padding + 40, this.Padding, Screen.width / 3 - 3 * this.Padding - 40, 40), "Go Back", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON))
             {
                 this.currentHelpSectionState = helpSectionState.main;
             }
             if (this.messageSent)
             {
-                GUI.Label(new Rect((float) 2, (float) (this.Padding + 43), (float) (Screen.width / 3 - 3 * this.Padding), (float) 75), "Thank you!", this.iGUIStyles.ANDROID_FEEDBACK);
+                GUI.Label(new Rect(2, this.Padding + 43, Screen.width / 3 - 3 * this.Padding, 75), "Thank you!", this.iGUIStyles.ANDROID_FEEDBACK);
             }
             else
             {
-                GUI.Label(new Rect((float) 2, (float) (this.Padding + 43), (float) (Screen.width / 3 - 3 * this.Padding), (float) 75), "We welcome your feedback, good or bad, as well as any suggestions you may have. Include your email if you want to be contacted.", this.iGUIStyles.ANDROID_OBJECT_DATA);
+                GUI.Label(new Rect(2, this.Padding + 43, Screen.width / 3 - 3 * this.Padding, 75), "We welcome your feedback, good or bad, as well as any suggestions you may have. Include your email if you want to be contacted.", this.iGUIStyles.ANDROID_OBJECT_DATA);
             }
             // Both panels cap the text at 400 characters and share feedbackText, so a draft
             // survives switching sections.
-            this.feedbackText = GUI.TextArea(new Rect((float) this.Padding, (float) (this.Padding + 130), (float) (Screen.width / 3 - 3 * this.Padding), (float) 200), this.feedbackText, 400);
-            GUI.DrawTexture(new Rect((float) this.Padding, (float) (this.Padding + 335), (float) 40, (float) 40), (Texture) this.tFeedbackButton);
-            if ((GUI.Button(new Rect((float) (this.Padding + 40), (float) (this.Padding + 335), (float) (Screen.width / 3 - 3 * this.Padding - 40), (float) 40), "Send Feedback", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON)) && (this.feedbackText != "Message empty"))
+            this.feedbackText = GUI.TextArea(new Rect(this.Padding, this.Padding + 130, Screen.width / 3 - 3 * this.Padding, 200), this.feedbackText, 400);
+            GUI.DrawTexture(new Rect(this.Padding, this.Padding + 335, 40, 40), this.tFeedbackButton);
+            if ((GUI.Button(new Rect(this.Padding + 40, this.Padding + 335, Screen.width / 3 - 3 * this.Padding - 40, 40), "Send Feedback", this.iGUIStyles.ANDROID_SYSTEMS_BUTTON)) && (this.feedbackText != "Message empty"))
             {
-                Debug.Log(RuntimeServices.op_Addition("feedback: ", this.feedbackText));
+                Debug.Log("feedback: " + this.feedbackText);
                 this.StartCoroutine(this.SendFeedback(this.feedbackText));
             }
             if (this.messageEmpty)
@@ -578,7 +576,7 @@ public class AndroidGUI_HelpScript : MonoBehaviour
     /// </summary>
     public virtual IEnumerator SendFeedback(string feedbackText)
     {
-        Debug.Log(RuntimeServices.op_Addition("feedback (in function): ", feedbackText));
+        Debug.Log("feedback (in function): " + feedbackText);
         // Only an exactly empty string counts as empty. Whitespace-only text is sent. While
         // messageEmpty is set, the panels keep replacing the text with the placeholder, which the
         // Send button refuses.
@@ -599,7 +597,7 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             yield return w;
             // An error is logged and the thank-you label is not shown, so the message can be sent
             // again.
-            if (w.error != (string) null)
+            if (w.error != null)
             {
                 Debug.Log(w.error);
                 w.Dispose();
@@ -633,33 +631,33 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                     // The 304 x 489 box is centred: 152 and 244 are about half its width and
                     // height. Its rows sit at y 5, 70, 135, 200, 265 and 330, each 64 tall. The
                     // tabs are at 399 and Go Back at 444, ending at 484.
-                    GUI.BeginGroup(new Rect((float) ((Screen.width / 2) - 0x98), (float) ((Screen.height / 2) - 0xf4), (float) 0x130, (float) 0x1e9));
-                    GUI.Box(new Rect((float) 0, (float) 0, (float) 0x130, (float) 0x1e9), string.Empty);
-                    GUI.Box(new Rect((float) 0, (float) 0, (float) 0x130, (float) 0x1e9), string.Empty);
+                    GUI.BeginGroup(new Rect((Screen.width / 2) - 152, (Screen.height / 2) - 244, 304, 489));
+                    GUI.Box(new Rect(0, 0, 304, 489), string.Empty);
+                    GUI.Box(new Rect(0, 0, 304, 489), string.Empty);
                     if (this.current_active_option == active_options.commands)
                     {
-                        GUI.DrawTexture(new Rect((float) 5, (float) 5, (float) 0x40, (float) 0x40), (Texture) this.tReset);
-                        GUI.DrawTexture(new Rect((float) 0x46, (float) 5, (float) 0x40, (float) 0x40), (Texture) this.tPower);
-                        GUI.Label(new Rect((float) 140, (float) 5, (float) 160, (float) 0x40), RuntimeServices.op_Addition("Reset Scene", "\nExit App"), this.iGUIStyles.ANDROID_HELP_LABEL);
-                        GUI.DrawTexture(new Rect((float) 5, (float) 0x46, (float) 0x40, (float) 0x40), (Texture) this.tLeft);
-                        GUI.DrawTexture(new Rect((float) 0x46, (float) 0x46, (float) 0x40, (float) 0x40), (Texture) this.tRight);
-                        GUI.Label(new Rect((float) 140, (float) 0x46, (float) 160, (float) 0x40), RuntimeServices.op_Addition("Rotate Left", "\nRotate Right"), this.iGUIStyles.ANDROID_HELP_LABEL);
-                        GUI.DrawTexture(new Rect((float) 5, (float) 0x87, (float) 0x40, (float) 0x40), (Texture) this.tZoomIn);
-                        GUI.DrawTexture(new Rect((float) 0x46, (float) 0x87, (float) 0x40, (float) 0x40), (Texture) this.tZoomOut);
-                        GUI.Label(new Rect((float) 140, (float) 0x87, (float) 160, (float) 0x40), RuntimeServices.op_Addition("Zoom In", "\nZoom Out"), this.iGUIStyles.ANDROID_HELP_LABEL);
-                        GUI.DrawTexture(new Rect((float) 5, (float) 200, (float) 0x40, (float) 0x40), (Texture) this.tPanUp);
-                        GUI.DrawTexture(new Rect((float) 0x46, (float) 200, (float) 0x40, (float) 0x40), (Texture) this.tPanDown);
-                        GUI.Label(new Rect((float) 140, (float) 200, (float) 160, (float) 0x40), RuntimeServices.op_Addition("Pan Up", "\nPan Down"), this.iGUIStyles.ANDROID_HELP_LABEL);
-                        GUI.DrawTexture(new Rect((float) 5, (float) 0x109, (float) 0x40, (float) 0x40), (Texture) this.tIncreaseRadius);
-                        GUI.DrawTexture(new Rect((float) 0x46, (float) 0x109, (float) 0x40, (float) 0x40), (Texture) this.tDecreaseRadius);
-                        GUI.Label(new Rect((float) 140, (float) 0x109, (float) 160, (float) 0x40), RuntimeServices.op_Addition("Increase Radius", "\nDecrease Radius"), this.iGUIStyles.ANDROID_HELP_LABEL);
-                        GUI.DrawTexture(new Rect((float) 5, (float) 0x14a, (float) 0x40, (float) 0x40), (Texture) this.tObjectState);
-                        GUI.DrawTexture(new Rect((float) 0x46, (float) 0x14a, (float) 0x40, (float) 0x40), (Texture) this.tRegion);
-                        GUI.Label(new Rect((float) 140, (float) 0x14a, (float) 160, (float) 0x40), RuntimeServices.op_Addition("Transparent/Hidden", "\nIsolate/Unisolate"), this.iGUIStyles.ANDROID_HELP_LABEL);
+                        GUI.DrawTexture(new Rect(5, 5, 64, 64), this.tReset);
+                        GUI.DrawTexture(new Rect(70, 5, 64, 64), this.tPower);
+                        GUI.Label(new Rect(140, 5, 160, 64), "Reset Scene\nExit App", this.iGUIStyles.ANDROID_HELP_LABEL);
+                        GUI.DrawTexture(new Rect(5, 70, 64, 64), this.tLeft);
+                        GUI.DrawTexture(new Rect(70, 70, 64, 64), this.tRight);
+                        GUI.Label(new Rect(140, 70, 160, 64), "Rotate Left\nRotate Right", this.iGUIStyles.ANDROID_HELP_LABEL);
+                        GUI.DrawTexture(new Rect(5, 135, 64, 64), this.tZoomIn);
+                        GUI.DrawTexture(new Rect(70, 135, 64, 64), this.tZoomOut);
+                        GUI.Label(new Rect(140, 135, 160, 64), "Zoom In\nZoom Out", this.iGUIStyles.ANDROID_HELP_LABEL);
+                        GUI.DrawTexture(new Rect(5, 200, 64, 64), this.tPanUp);
+                        GUI.DrawTexture(new Rect(70, 200, 64, 64), this.tPanDown);
+                        GUI.Label(new Rect(140, 200, 160, 64), "Pan Up\nPan Down", this.iGUIStyles.ANDROID_HELP_LABEL);
+                        GUI.DrawTexture(new Rect(5, 265, 64, 64), this.tIncreaseRadius);
+                        GUI.DrawTexture(new Rect(70, 265, 64, 64), this.tDecreaseRadius);
+                        GUI.Label(new Rect(140, 265, 160, 64), "Increase Radius\nDecrease Radius", this.iGUIStyles.ANDROID_HELP_LABEL);
+                        GUI.DrawTexture(new Rect(5, 330, 64, 64), this.tObjectState);
+                        GUI.DrawTexture(new Rect(70, 330, 64, 64), this.tRegion);
+                        GUI.Label(new Rect(140, 330, 160, 64), "Transparent/Hidden\nIsolate/Unisolate", this.iGUIStyles.ANDROID_HELP_LABEL);
                         // The active tab is drawn as a button whose result is ignored, so it acts
                         // as a highlighted label. Only the other tab switches.
-                        GUI.Button(new Rect((float) 5, (float) 399, (float) 147, (float) 40), "Controls", this.iGUIStyles.ANDROID_HELP_BUTTON_ACTIVE);
-                        if (GUI.Button(new Rect((float) 152, (float) 399, (float) 147, (float) 40), "Camera", this.iGUIStyles.ANDROID_HELP_BUTTON_NOT_ACTIVE))
+                        GUI.Button(new Rect(5, 399, 147, 40), "Controls", this.iGUIStyles.ANDROID_HELP_BUTTON_ACTIVE);
+                        if (GUI.Button(new Rect(152, 399, 147, 40), "Camera", this.iGUIStyles.ANDROID_HELP_BUTTON_NOT_ACTIVE))
                         {
                             this.current_active_option = active_options.camera;
                         }
@@ -670,16 +668,16 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                         {
                             // The 294-wide image spans x 5 to 299, the same span as the two
                             // 147-wide tabs below it.
-                            GUI.DrawTexture(new Rect((float) 5, (float) 5, (float) 0x126, (float) 390), (Texture) this.tCameraHelp);
-                            if (GUI.Button(new Rect((float) 5, (float) 399, (float) 147, (float) 40), "Controls", this.iGUIStyles.ANDROID_HELP_BUTTON_NOT_ACTIVE))
+                            GUI.DrawTexture(new Rect(5, 5, 294, 390), this.tCameraHelp);
+                            if (GUI.Button(new Rect(5, 399, 147, 40), "Controls", this.iGUIStyles.ANDROID_HELP_BUTTON_NOT_ACTIVE))
                             {
                                 this.current_active_option = active_options.commands;
                             }
-                            GUI.Button(new Rect((float) 152, (float) 399, (float) 147, (float) 40), "Camera", this.iGUIStyles.ANDROID_HELP_BUTTON_ACTIVE);
+                            GUI.Button(new Rect(152, 399, 147, 40), "Camera", this.iGUIStyles.ANDROID_HELP_BUTTON_ACTIVE);
                         }
                     }
-                    GUI.DrawTexture(new Rect((float) 5, (float) 444, (float) 40, (float) 40), (Texture) this.tBackButton);
-                    if (GUI.Button(new Rect((float) 0x2d, (float) 444, (float) 0xfe, (float) 40), "Go Back", this.iGUIStyles.ANDROID_HELP_BUTTON))
+                    GUI.DrawTexture(new Rect(5, 444, 40, 40), this.tBackButton);
+                    if (GUI.Button(new Rect(45, 444, 254, 40), "Go Back", this.iGUIStyles.ANDROID_HELP_BUTTON))
                     {
                         this.currentHelpSectionState = helpSectionState.main;
                         this.showImageOptions = false;
@@ -733,9 +731,9 @@ public class AndroidGUI_HelpScript : MonoBehaviour
             this.GUIHelpGroupWidth = Screen.width - 2 * this.Padding;
             // The portrait strip fits four 45 px rows: the last row ends at Padding+135+40 = 180,
             // inside 185.
-            this.GUIHelpGroupHeight = 0xb9;
+            this.GUIHelpGroupHeight = 185;
             this.GUIHelpGroupPosX = this.Padding;
-            this.GUIHelpGroupPosY = Screen.height - 0xb9;
+            this.GUIHelpGroupPosY = Screen.height - 185;
             this.GUIHelpGroup = new CGUIElement(this.GUIHelpGroupPosX, this.GUIHelpGroupPosY, this.GUIHelpGroupWidth, this.GUIHelpGroupHeight, string.Empty);
             this.GUIHelpLabelWidthLong = Screen.width / 2 - this.Padding;
             this.GUIHelpLabelWidthShort = Screen.width / 5;
