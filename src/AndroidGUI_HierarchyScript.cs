@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class AndroidGUI_HierarchyScript : MonoBehaviour
@@ -405,7 +403,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 			int hidden = 0;
 			int visible = 0;
 			int transparent = 0;
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length(objectChildren); i++)
+			for (int i = 0; i < objectChildren.Length; i++)
 			{
 				if (objectChildren[i].tag != "group")
 				{
@@ -553,7 +551,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 		// Siblings are gathered in reverse here because the whole list is reversed again at the
 		// end. That puts them back in their original order below the ancestors.
 		System.Array.Reverse(hierarchyChildren);
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(hierarchyChildren); i++)
+		for (int i = 0; i < hierarchyChildren.Length; i++)
 		{
 			if (hierarchyChildren[i].parent == @object.parent)
 			{
@@ -596,7 +594,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 		}
 		browsingObjectList.Add(start);
 		Transform[] hierarchyChildren = start.gameObject.GetComponentsInChildren<Transform>();
-		for (int j = 0; j < UnityScript.Lang.Extensions.get_length(hierarchyChildren); j++)
+		for (int j = 0; j < hierarchyChildren.Length; j++)
 		{
 			if (start == hierarchyChildren[j].parent)
 			{
@@ -617,12 +615,12 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 	{
 		GameObject ROOT = GameObject.Find("ROOT");
 		List<Transform> HidenSuperParentSearchList = new List<Transform>();
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(iTrackingControl.Systems); i++)
+		for (int i = 0; i < iTrackingControl.Systems.Length; i++)
 		{
 			if (iTrackingControl.Systems[i].isLoaded)
 			{
 				GameObject[] objectsWithTags = GameObject.FindGameObjectsWithTag(iTrackingControl.Systems[i].tag);
-				for (int j = 0; j < UnityScript.Lang.Extensions.get_length(objectsWithTags); j++)
+				for (int j = 0; j < objectsWithTags.Length; j++)
 				{
 					if (objectsWithTags[j].name.ToLower().Contains(GUISearchBox.GetLabel().ToLower()))
 					{
@@ -737,7 +735,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 			// target is faded. The target is excluded by name.
 			Collider[] overlappingColliders = Physics.OverlapSphere(iCamScript.currentTarget.position, radius);
 			fadedObjects.Clear();
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length(overlappingColliders); i++)
+			for (int i = 0; i < overlappingColliders.Length; i++)
 			{
 				if (overlappingColliders[i].tag == "muscularSystem")
 				{
@@ -823,7 +821,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 		// is left untouched.
 		if (iTrackingControl.Systems[1].isVisible)
 		{
-			if (!RuntimeServices.EqualityOperator(fadedObjects, null))
+			if (fadedObjects != null)
 			{
 				for (int i = 0; i < fadedObjects.Count; i++)
 				{

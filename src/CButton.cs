@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using System;using System.Linq;using System.Text;using System.Collections;using System.Collections.Generic;using Boo.Lang.Runtime;public class CButton
+using System;using System.Linq;using System.Text;using System.Collections;using System.Collections.Generic;public class CButton
 {
 	private int x;private int y;private int width;private int height;
 	private Rect rect;

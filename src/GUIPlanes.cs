@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using System;using System.Linq;using System.Text;using System.Collections;using Boo.Lang.Runtime;public class GUIPlanes : MonoBehaviour
+using System;using System.Linq;using System.Text;using System.Collections;public class GUIPlanes : MonoBehaviour
 {
 	
 	/*

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using System;using System.Linq;using System.Text;using System.Collections;using System.Collections.Generic;using Boo.Lang.Runtime;public class GUIStyles : MonoBehaviour
+using System;using System.Linq;using System.Text;using System.Collections;using System.Collections.Generic;public class GUIStyles : MonoBehaviour
 {
 	
 	/*
