@@ -27,11 +27,11 @@ public class AndroidCycleObjectStateButtonScript : MonoBehaviour {
 	}
 	
 	public void ShowGUI () {
-		(CycleObjectStateButton as GUITexture).enabled = true;	
+		CycleObjectStateButton.enabled = true;	
 	}
 	
 	public void HideGUI () {
-		(CycleObjectStateButton as GUITexture).enabled = false;	
+		CycleObjectStateButton.enabled = false;	
 	}
 	
 	void LateUpdate () {
@@ -51,6 +51,6 @@ public class AndroidCycleObjectStateButtonScript : MonoBehaviour {
 			tObjectState = tObjectHidden;
 		}
 		
-		(CycleObjectStateButton as GUITexture).texture = tObjectState;
+		CycleObjectStateButton.texture = tObjectState;
 	}
 }

@@ -20,10 +20,10 @@ public class AndroidGUIDecreaeRadiusButtonScript : MonoBehaviour {
 	}
 	
 	public void ShowGUI () {
-		(DecreaseRadiusButton as GUITexture).enabled = true;	
+		DecreaseRadiusButton.enabled = true;	
 	}
 	
 	public void HideGUI () {
-		(DecreaseRadiusButton as GUITexture).enabled = false;	
+		DecreaseRadiusButton.enabled = false;	
 	}
 }

@@ -20,10 +20,10 @@ public class AndroidGUIIncreaseRadiusButtonScript : MonoBehaviour {
 	}
 	
 	public void ShowGUI () {
-		(IncreaseRadiusButton as GUITexture).enabled = true;	
+		IncreaseRadiusButton.enabled = true;	
 	}
 	
 	public void HideGUI () {
-		(IncreaseRadiusButton as GUITexture).enabled = false;	
+		IncreaseRadiusButton.enabled = false;	
 	}
 }

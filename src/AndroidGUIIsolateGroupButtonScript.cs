@@ -18,11 +18,11 @@ public class AndroidGUIIsolateGroupButtonScript : MonoBehaviour {
 	}
 	
 	public void ShowGUI () {
-		(IsolateGroupButton as GUITexture).enabled = true;	
+		IsolateGroupButton.enabled = true;	
 	}
 	
 	public void HideGUI () {
-		(IsolateGroupButton as GUITexture).enabled = false;	
+		IsolateGroupButton.enabled = false;	
 	}
 	
 	// Update is called once per frame
@@ -32,18 +32,18 @@ public class AndroidGUIIsolateGroupButtonScript : MonoBehaviour {
 		
 			int appState = iMenu.GetCurrentAppState();
 
-			(IsolateGroupButton as GUITexture).enabled = true;
+			IsolateGroupButton.enabled = true;
 			if(Input.touchCount > 0) {
 				Touch touch = Input.touches[0];
 				
 				// Only the first touch is tested, and only when it begins, so a held finger
 				// isolates once.
-				if(touch.phase == TouchPhase.Began && (IsolateGroupButton as GUITexture).HitTest(touch.position)) {
+				if(touch.phase == TouchPhase.Began && IsolateGroupButton.HitTest(touch.position)) {
 					iSceneControl.IsolateGroupsFromSystem();
 				}
 			}
 		} else {
-			(IsolateGroupButton as GUITexture).enabled = false;
+			IsolateGroupButton.enabled = false;
 		}
 	}
 }

@@ -25,11 +25,11 @@ public class AndroidGUIIsolateRegionButtonScript : MonoBehaviour {
 	}
 	
 	public void ShowGUI () {
-		(IsolateRegionButton as GUITexture).enabled = true;	
+		IsolateRegionButton.enabled = true;	
 	}
 	
 	public void HideGUI () {
-		(IsolateRegionButton as GUITexture).enabled = false;	
+		IsolateRegionButton.enabled = false;	
 	}
 	
 	// Update is called once per frame
@@ -48,6 +48,6 @@ public class AndroidGUIIsolateRegionButtonScript : MonoBehaviour {
 			tObjectState = tViewNormal;
 		}
 		
-		(IsolateRegionButton as GUITexture).texture = tObjectState;
+		IsolateRegionButton.texture = tObjectState;
 	}
 }

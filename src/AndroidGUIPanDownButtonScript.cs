@@ -45,11 +45,11 @@ public class AndroidGUIPanDownButtonScript : MonoBehaviour {
 	}
 	
 	public void ShowGUI () {
-		(PanDownButton as GUITexture).enabled = true;	
+		PanDownButton.enabled = true;	
 	}
 	
 	public void HideGUI () {
-		(PanDownButton as GUITexture).enabled = false;	
+		PanDownButton.enabled = false;	
 	}
 	
 	public void LateUpdate () {
@@ -60,18 +60,18 @@ public class AndroidGUIPanDownButtonScript : MonoBehaviour {
 			
 			Touch touch = Input.touches[0];
 			
-			if((PanDownButton as GUITexture).enabled) {
+			if(PanDownButton.enabled) {
 				
 				// On touch start the view and radius are reset and the camera is levelled. Visible
 				// objects refresh after 0.01 s and then every 0.9 s.
-				if(touch.phase == TouchPhase.Began && (PanDownButton as GUITexture).HitTest(touch.position)) {
+				if(touch.phase == TouchPhase.Began && PanDownButton.HitTest(touch.position)) {
 					iSceneControl.ResetViewState();
 					iCamScript.StartCoroutine_Auto(iCamScript.LevelCamera());
 					iCamScript.inPan = true;
 					iCamScript.inOffset = true;
 					iSceneControl.ResetRadius();
 					InvokeRepeating("ShowAroundTarget", 0.01f,  0.9f);
-				} else if(touch.phase == TouchPhase.Moved && (PanDownButton as GUITexture).HitTest(touch.position)) {
+				} else if(touch.phase == TouchPhase.Moved && PanDownButton.HitTest(touch.position)) {
 					// Movement is ignored until the camera reports isLeveled.
 					if(iCamScript.isLeveled) {
 						// The limit is checked against the camera's height, but Mover is what
@@ -84,7 +84,7 @@ public class AndroidGUIPanDownButtonScript : MonoBehaviour {
 							Mover.transform.position = moverPosition;
 						}
 					}
-				} else if(touch.phase == TouchPhase.Ended && ((PanDownButton as GUITexture).HitTest(touch.position) || IsInvoking("ShowAroundTarget"))) {
+				} else if(touch.phase == TouchPhase.Ended && (PanDownButton.HitTest(touch.position) || IsInvoking("ShowAroundTarget"))) {
 					// Stops the repeating refresh, then refreshes once more at the final height. A
 					// press begun on the button ends here wherever the finger is lifted.
 					CancelInvoke();

@@ -44,11 +44,11 @@ public class AndroidGUIPanUpButtonScript : MonoBehaviour {
 	}
 	
 	public void ShowGUI () {
-		(PanUpButton as GUITexture).enabled = true;	
+		PanUpButton.enabled = true;	
 	}
 	
 	public void HideGUI () {
-		(PanUpButton as GUITexture).enabled = false;	
+		PanUpButton.enabled = false;	
 	}
 	
 	public void LateUpdate () {
@@ -57,17 +57,17 @@ public class AndroidGUIPanUpButtonScript : MonoBehaviour {
 			
 			Touch touch = Input.touches[0];
 			
-			if((PanUpButton as GUITexture).enabled) {
+			if(PanUpButton.enabled) {
 				// On touch start the view and radius are reset and the camera is levelled. Visible
 				// objects refresh after 0.01 s and then every 0.9 s.
-				if(touch.phase == TouchPhase.Began && (PanUpButton as GUITexture).HitTest(touch.position)) {
+				if(touch.phase == TouchPhase.Began && PanUpButton.HitTest(touch.position)) {
 					iSceneControl.ResetViewState();
 					iCamScript.StartCoroutine_Auto(iCamScript.LevelCamera());
 					iCamScript.inPan = true;
 					iCamScript.inOffset = true;
 					iSceneControl.ResetRadius();
 					InvokeRepeating("ShowAroundTarget", 0.01f,  0.9f);
-				} else if(touch.phase == TouchPhase.Moved && (PanUpButton as GUITexture).HitTest(touch.position)) {
+				} else if(touch.phase == TouchPhase.Moved && PanUpButton.HitTest(touch.position)) {
 					if(iCamScript.isLeveled) {
 						// The limit is checked against the camera's height before Mover moves, and
 						// only after isLeveled.
@@ -79,7 +79,7 @@ public class AndroidGUIPanUpButtonScript : MonoBehaviour {
 							Mover.transform.position = moverPosition;
 						}
 					}
-				} else if(touch.phase == TouchPhase.Ended && ((PanUpButton as GUITexture).HitTest(touch.position) || IsInvoking("ShowAroundTarget"))) {
+				} else if(touch.phase == TouchPhase.Ended && (PanUpButton.HitTest(touch.position) || IsInvoking("ShowAroundTarget"))) {
 					// Stops the repeating refresh, then refreshes once more at the final height. A
 					// press begun on the button ends here wherever the finger is lifted.
 					CancelInvoke();

@@ -17,7 +17,7 @@ public class AndroidGUIQuitButtonScript : MonoBehaviour {
 			
 			// Quits on a touch that begins on the button; Application.Quit does nothing in the
 			// editor.
-			if(touch.phase == TouchPhase.Began && (Button as GUITexture).HitTest(touch.position)) {
+			if(touch.phase == TouchPhase.Began && Button.HitTest(touch.position)) {
 				Debug.Log("BEFORE QUIT");
 				Application.Quit();
 			}

@@ -20,7 +20,7 @@ public UnityEngine.GUITexture RotateButton;
 	public virtual void  Awake (){
 		iCamScript = GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>();
 		iMenu = GameObject.Find("AndroidGUI_Menu").GetComponent<AndroidGUI_MenuScript>();
-		iSceneControl = (GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>() as sceneControl);
+		iSceneControl = GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>();
 		CameraRotate = CCameraRotate.GetInstance();
 		CameraRotate.Init();
 		// Zero position and scale so the GUITexture is placed and sized by pixelInset alone, in

@@ -17,7 +17,7 @@ using UnityEngine;
 	public virtual void  Awake (){
 			iCamScript = GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>();
 			iMenu = GameObject.Find("AndroidGUI_Menu").GetComponent<AndroidGUI_MenuScript>();
-			iSceneControl = (GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>() as sceneControl);
+			iSceneControl = GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>();
 		ZoomInButton.transform.position = UnityEngine.Vector3.zero;
 		ZoomInButton.transform.localScale = UnityEngine.Vector3.zero;
 		// Sits 100 px below the rotate buttons, since pixelInset counts up from the bottom edge.

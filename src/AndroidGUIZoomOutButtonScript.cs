@@ -16,7 +16,7 @@ using UnityEngine;
 	public virtual void  Awake (){
 			iCamScript = GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>();
 			iMenu = GameObject.Find("AndroidGUI_Menu").GetComponent<AndroidGUI_MenuScript>();
-			iSceneControl = (GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>() as sceneControl);
+			iSceneControl = GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>();
 		ZoomOutButton.transform.position = UnityEngine.Vector3.zero;
 		ZoomOutButton.transform.localScale = UnityEngine.Vector3.zero;
 		// Same row as zoom in, shifted 50 px right, as the rotate buttons are.

@@ -70,7 +70,7 @@ using UnityEngine;
 		iCamScript = GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>();
 		iGUIStyles= GameObject.Find("GUIStyles").GetComponent<GUIStyles>();
 		iMenu = GameObject.Find("AndroidGUI_Menu").GetComponent<AndroidGUI_MenuScript>();
-		iSceneControl = (GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>() as sceneControl);
+		iSceneControl = GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>();
 
 		// Layout is worked out once here from the orientation at start. Turning the device later
 		// does not rebuild these rects.

@@ -188,13 +188,13 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
         }
         else {
             if(showResults) {
-                GUI.Label(new Rect(5, 50, (int)QuizGroupWidth - 10, 40), "Your Score: " + PlayerScore.ToString(), iStyle.LOADING);
+                GUI.Label(new Rect(5, 50, QuizGroupWidth - 10, 40), "Your Score: " + PlayerScore.ToString(), iStyle.LOADING);
 
-                if(GUI.Button(new Rect(5, 95, (int)QuizGroupWidth - 10, 40), "Try Again?", iStyle.LOADING)) {
+                if(GUI.Button(new Rect(5, 95, QuizGroupWidth - 10, 40), "Try Again?", iStyle.LOADING)) {
                     ResetQuiz();
                 }
 
-                if(GUI.Button(new Rect(5, 140, (int)QuizGroupWidth - 10, 40), "Quit Quiz?", iStyle.LOADING)) {
+                if(GUI.Button(new Rect(5, 140, QuizGroupWidth - 10, 40), "Quit Quiz?", iStyle.LOADING)) {
                     QuitQuiz();
                 }
             }
@@ -232,7 +232,7 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
                     if(SelectedAnswer != -1) {
                         // An answer is marked correct by name, not by reference, so a different
                         // object with the same name also scores.
-                        if(iCamScript.currentTarget.name == answersArray[(int)SelectedAnswer].name) PlayerScore += 1;
+                        if(iCamScript.currentTarget.name == answersArray[SelectedAnswer].name) PlayerScore += 1;
                         this.showResults = true;
                         showInfo = false;
                     }
@@ -248,7 +248,7 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
             if(GUI.Button(nextQuestion, "Next  " + QuestionNumber + " / " + QuestionCount, iStyle.LOADING)) {
                 if(SelectedAnswer != -1) {
                     showInfo = false;
-                    if(iCamScript.currentTarget.name == answersArray[(int)SelectedAnswer].name) {
+                    if(iCamScript.currentTarget.name == answersArray[SelectedAnswer].name) {
                         PlayerScore += 1;
                         Debug.Log("Correct!" + " PlayerScore: " + PlayerScore.ToString() + " Question Number: " + QuestionNumber.ToString());
                     }
@@ -329,7 +329,7 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
             if(!showResults) {
                 if(GUI.Button(nextQuestion, "Finish " + QuestionNumber + " / " + QuestionCount, iStyle.LOADING)) {
                     if(SelectedAnswer != -1) {
-                        if(iCamScript.currentTarget.name == answersArray[(int)SelectedAnswer].name) {
+                        if(iCamScript.currentTarget.name == answersArray[SelectedAnswer].name) {
                             PlayerScore += 1;
                             Debug.Log("Correct!" + " PlayerScore: " + PlayerScore.ToString() + " Question Number: " + QuestionNumber.ToString());
                         }

@@ -98,7 +98,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 			// Both branches set muscularSystemVerified for index 1, so the flag becomes true
 			// whenever the muscular system has at least one tagged object, whatever collider type
 			// is found. With no tagged objects the loop never runs and the flag stays unchanged.
-			if ((System.Object) Objects[i].collider.GetType() == typeof(UnityEngine.MeshCollider))
+			if (Objects[i].collider.GetType() == typeof(UnityEngine.MeshCollider))
 			{
 				if (SystemIndex == 1)
 				{
@@ -149,7 +149,7 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 		}
 		for (int i = 0; i < Objects.Length; i++)
 		{
-			if ((System.Object) Objects[i].collider.GetType() == typeof(UnityEngine.MeshCollider))
+			if (Objects[i].collider.GetType() == typeof(UnityEngine.MeshCollider))
 			{
 				if (SystemIndex == 1)
 				{

@@ -16,7 +16,7 @@ return Instance;
 
  public virtual  void Init() {
 // Rotation calls need this to have run first, because camScript stays null until then.
-camScript = ((MainCamera)(UnityEngine.GameObject.Find("MainCamera").GetComponent<MainCamera>()));
+camScript = UnityEngine.GameObject.Find("MainCamera").GetComponent<MainCamera>();
 }
 
 public virtual  void RotateLeft() {
@@ -27,9 +27,9 @@ var nrot = FindClosestAngle(xrot);
 // At or past the snapped angle, step a full 90 further. Otherwise only finish the step to nrot:
 // from 100 it turns to 90.
 if(nrot > xrot || nrot == xrot) {
-camScript.StartCoroutine_Auto(camScript.RotateX((int)((nrot - 90)))); 
+camScript.StartCoroutine_Auto(camScript.RotateX(nrot - 90)); 
 }else{
-camScript.StartCoroutine_Auto(camScript.RotateX((int)(nrot))); 
+camScript.StartCoroutine_Auto(camScript.RotateX(nrot)); 
 }
 }
 
@@ -39,9 +39,9 @@ var xrot = camScript.GetXRot();
 var nrot = FindClosestAngle(xrot);
 
 if(nrot < xrot || nrot == xrot) {
-camScript.StartCoroutine_Auto(camScript.RotateX((int)((nrot + 90)))); 
+camScript.StartCoroutine_Auto(camScript.RotateX(nrot + 90)); 
 }else{
-camScript.StartCoroutine_Auto(camScript.RotateX((int)(nrot))); 
+camScript.StartCoroutine_Auto(camScript.RotateX(nrot)); 
 }
 }
 
@@ -51,9 +51,9 @@ var xrot = camScript.GetXRot();
 var nrot = FindClosestAngle(xrot);
 
 if(nrot > xrot || nrot == xrot) {
-camScript.StartCoroutine_Auto(camScript.AndroidRotateX((int)((nrot - 90)))); 
+camScript.StartCoroutine_Auto(camScript.AndroidRotateX(nrot - 90)); 
 }else{
-camScript.StartCoroutine_Auto(camScript.AndroidRotateX((int)(nrot))); 
+camScript.StartCoroutine_Auto(camScript.AndroidRotateX(nrot)); 
 }
 }
 
@@ -63,9 +63,9 @@ var xrot = camScript.GetXRot();
 var nrot = FindClosestAngle(xrot);
 
 if(nrot < xrot || nrot == xrot) {
-camScript.StartCoroutine_Auto(camScript.AndroidRotateX((int)((nrot + 90)))); 
+camScript.StartCoroutine_Auto(camScript.AndroidRotateX(nrot + 90)); 
 }else{
-camScript.StartCoroutine_Auto(camScript.AndroidRotateX((int)(nrot))); 
+camScript.StartCoroutine_Auto(camScript.AndroidRotateX(nrot)); 
 }
 }
 
@@ -78,9 +78,9 @@ var nrot = FindClosestAngle(yrot);
 float nxrot = FindClosestAngle(xrot);
 
 if(nrot > yrot || nrot == yrot) {
-camScript.StartCoroutine_Auto(camScript.RotateY((int)((nrot - 90)), nxrot));
+camScript.StartCoroutine_Auto(camScript.RotateY(nrot - 90, nxrot));
 }else{
-camScript.StartCoroutine_Auto(camScript.RotateY((int)(nrot), nxrot));
+camScript.StartCoroutine_Auto(camScript.RotateY(nrot, nxrot));
 }
 }
 
@@ -92,9 +92,9 @@ var nrot = FindClosestAngle(yrot);
 float nxrot = FindClosestAngle(xrot);
 
 if(nrot < yrot || nrot == yrot) {
-camScript.StartCoroutine_Auto(camScript.RotateY((int)((nrot + 90)), nxrot));
+camScript.StartCoroutine_Auto(camScript.RotateY(nrot + 90, nxrot));
 }else{
-camScript.StartCoroutine_Auto(camScript.RotateY((int)(nrot), nxrot));
+camScript.StartCoroutine_Auto(camScript.RotateY(nrot, nxrot));
 }
 }
 
@@ -103,6 +103,6 @@ camScript.StartCoroutine_Auto(camScript.RotateY((int)(nrot), nxrot));
 /// gives 180. Exact halves round to even, so 45 gives 0 and 135 gives 180.
 /// </summary>
 public virtual  int FindClosestAngle(float angle) {
-return (int)((90 * Mathf.RoundToInt((angle / 90))));
+return 90 * Mathf.RoundToInt(angle / 90);
 }
 }

@@ -159,7 +159,7 @@ public class CLabels {
 
     public virtual void Start () {
 
-        this.cam = (MainCamera)(System.Object)GameObject.Find("MainCamera").GetComponent("MainCamera");
+        this.cam = (MainCamera)GameObject.Find("MainCamera").GetComponent("MainCamera");
         this.rWidth = 200;
 		this.rHeight = 150;
 		this.target = this.cam.currentTarget;

@@ -24,9 +24,9 @@ using System.Collections;
     public Texture2D tProgress;
 
   public virtual  void Init() {
-  Style = ((GUIStyles)(UnityEngine.GameObject.Find("GUIStyles").GetComponent<GUIStyles>()));
-       TrackingControl = ((TrackingControl)(UnityEngine.GameObject.Find("TrackingControl").GetComponent<TrackingControl>()));
-       sceneControl = ((sceneControl)(UnityEngine.GameObject.Find("sceneControl2").GetComponent<sceneControl>()));
+  Style = UnityEngine.GameObject.Find("GUIStyles").GetComponent<GUIStyles>();
+       TrackingControl = UnityEngine.GameObject.Find("TrackingControl").GetComponent<TrackingControl>();
+       sceneControl = UnityEngine.GameObject.Find("sceneControl2").GetComponent<sceneControl>();
     }
 
   public virtual  void DisplaySystemStatus() {

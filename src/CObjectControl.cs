@@ -47,7 +47,7 @@ public class CObjectControl {
     /// </summary>
     public virtual void Init ( int w, int X ) {
 
-        this.sceneControl = (sceneControl)(System.Object)GameObject.Find("sceneControl2").GetComponent("sceneControl");
+        this.sceneControl = (sceneControl)GameObject.Find("sceneControl2").GetComponent("sceneControl");
         this.wButton = (w - 7 * this.pad) / 4;
         this.hButton = this.wButton;
 

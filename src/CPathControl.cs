@@ -20,7 +20,7 @@ public int pad;
 	/// and hWidth 230, width = 1024 - 230 - 10 = 784.
 	/// </summary>
 	public virtual void Init ( int hHeight, int hWidth, int WRect ) {
-		this.camScript = (MainCamera)(System.Object)GameObject.Find("MainCamera").GetComponent("MainCamera");
+		this.camScript = (MainCamera)GameObject.Find("MainCamera").GetComponent("MainCamera");
 		this.pWidth = WRect - hWidth - 2 * this.pad;
 		this.pHeight = 30;
 		this.xPos = hWidth + this.pad;

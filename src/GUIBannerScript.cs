@@ -48,8 +48,8 @@ using System;using System.Linq;using System.Text;using System.Collections;using 
 	{
 		// Both lookups need a GUIStyles object and a sceneControl-tagged object already in the
 		// scene; without them Start and OnGUI dereference null.
-		iStyle=(GUIStyles)(GameObject.Find("GUIStyles").GetComponent<GUIStyles>());
-		iSceneControl=(sceneControl)(GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>());
+		iStyle=GameObject.Find("GUIStyles").GetComponent<GUIStyles>();
+		iSceneControl=GameObject.FindWithTag("sceneControl").GetComponent<sceneControl>();
 		
 		// The rotation timer is anchored here and then advanced in whole steps of rotateTime by
 		// Update.

@@ -18,7 +18,7 @@ public class INFOBOX_SCRIPT : MonoBehaviour
 	// Use this for initialization
 	public virtual void Awake ()
 	{
-		iGUIStyles=(GUIStyles)(GameObject.Find("GUIStyles").GetComponent<GUIStyles>());
+		iGUIStyles=GameObject.Find("GUIStyles").GetComponent<GUIStyles>();
 		
 		// Both durations are set in Awake, so inspector values for these fields are overwritten
 		// when the scene loads.

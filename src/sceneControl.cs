@@ -346,8 +346,8 @@ public class sceneControl : MonoBehaviour
             hits = Physics.RaycastAll( origin, direction, distance );
 
             for ( int i = 0; i < hits.Length; i++ ) {
-                RaycastHit hit = (RaycastHit)hits[i];
-                Collider col = (Collider)hit.collider;
+                RaycastHit hit = hits[i];
+                Collider col = hit.collider;
                 if ( col.name != "ColliderObject" )
                     if ( col.name != "Center" )
                         if ( col.name != this.cam.currentTarget.name ) return true;
@@ -1700,8 +1700,8 @@ public class sceneControl : MonoBehaviour
             hits = Physics.RaycastAll( origin, direction, distance );
 
             for ( int i = 0; i < hits.Length; i++ ) {
-                RaycastHit hit = (RaycastHit)hits[i];
-                Collider col = (Collider)hit.collider;
+                RaycastHit hit = hits[i];
+                Collider col = hit.collider;
                 if ( col.name != "ColliderObject" )
                     if ( col.name != "Center" )
                         if ( col.name != this.cam.currentTarget.name ) hitCount++;
