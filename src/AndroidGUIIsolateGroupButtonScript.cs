@@ -30,8 +30,6 @@ public class AndroidGUIIsolateGroupButtonScript : MonoBehaviour {
 		// The button shows and reacts only while the camera target is not the "Center" object.
 		if(iCamScript.currentTarget.name != "Center") {
 		
-			int appState = iMenu.GetCurrentAppState();
-
 			IsolateGroupButton.enabled = true;
 			if(Input.touchCount > 0) {
 				Touch touch = Input.touches[0];

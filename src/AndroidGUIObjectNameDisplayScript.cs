@@ -32,7 +32,6 @@ public class AndroidGUIObjectNameDisplayScript : MonoBehaviour {
 	
 	public void OnGUI() {
 		if(iSceneControl.inAndroid) {
-			int appState = iMenu.GetCurrentAppState();
 			// The "Center" and "ColliderObject" targets are never labelled.
 			if(iCamScript.currentTarget.name != "Center" && iCamScript.currentTarget.name != "ColliderObject" && show) {
 				// Determine initial label width

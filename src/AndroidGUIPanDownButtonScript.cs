@@ -53,7 +53,6 @@ public class AndroidGUIPanDownButtonScript : MonoBehaviour {
 	}
 	
 	public void LateUpdate () {
-		int appState = iMenu.GetCurrentAppState();
 		// Exactly one touch is required, so a second finger stops all pan handling.
 		if(Input.touchCount == 1) {
 

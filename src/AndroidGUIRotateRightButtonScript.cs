@@ -37,7 +37,6 @@ public UnityEngine.GUITexture RotateButton;
 	}
 	
 	public virtual void  LateUpdate (){
-		var currentState= iMenu.GetCurrentAppState();
 		// Re-enabled every frame, so HideGUI lasts only until the next LateUpdate.
 		RotateButton.enabled = true;
 		// Only the first touch counts, and only in its Began phase, so each tap gives one rotate

@@ -222,8 +222,6 @@ using UnityEngine;
 	/// </summary>
 	public virtual void  CalculateHeightOfScrollableArea (){
 		heightOfScrolalbleArea = 0;
-		GUIContent datasize = new GUIContent(objectData);
-		Vector2 size = iGUIStyles.ANDROID_OBJECT_DATA.CalcSize(new GUIContent(objectData));
 
 		if(iSceneControl.inPortrait)
 			heightOfScrolalbleArea = (int)iGUIStyles.ANDROID_OBJECT_DATA.CalcHeight(new GUIContent(objectData), Screen.width-(2*Padding)-40);

@@ -613,7 +613,6 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 	/// </summary>
 	public virtual void Search()
 	{
-		GameObject ROOT = GameObject.Find("ROOT");
 		List<Transform> HidenSuperParentSearchList = new List<Transform>();
 		for (int i = 0; i < iTrackingControl.Systems.Length; i++)
 		{
@@ -705,8 +704,6 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 
 	public virtual void HandleTargetChange(Transform target)
 	{
-		Transform lastTarget;
-		Transform newTarget;
 		iCamScript.enteredPan = false;
 		// Muscles faded by the previous pick are unfaded first. The list is rebuilt below only
 		// when the new target is a muscle.
@@ -723,9 +720,6 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 		// it would no longer be reachable through the camera.
 		iSceneControl.RestoreColor(iCamScript.currentTarget);
 		iSceneControl.GetOriginalColor();
-		lastTarget = null;
-		newTarget = null;
-		lastTarget = iCamScript.currentTarget;
 		iCamScript.currentTarget = target;
 		iSceneControl.StartCoroutine_Auto(iSceneControl.SmoothTransition(iCamScript.targetPosition, iCamScript.currentTarget.position, iMover.transform.position));
 		iSceneControl.RemoveObjectsOutsideCutoffDistance(iCamScript.currentTarget.position);

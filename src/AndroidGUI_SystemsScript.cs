@@ -253,8 +253,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void DisplayAvailableSystems() 
 	{
-		// State is assigned but never read in this method.
-		System.String State = "";
 		UnityEngine.GUI.Label(new UnityEngine.Rect(Padding, Padding, (UnityEngine.Screen.width / 3) - (3 * Padding), ButtonHeight), "Anatomy Systems", iGUIStyles.ANDROID_OBJECT_DATA_LABEL);
 		for (int i = 0; i < AnatomySystems.Length; i++)
 		{
@@ -265,17 +263,8 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 			{
 				if (iTrackingControl.Systems[i].isLoaded)
 				{
-					if (iTrackingControl.Systems[i].isVisible)
-					{
-						State = "Visible";
-					}
-					else
-					{
-						State = "Invisible";
-					}
 					if (iTrackingControl.Systems[i].isVisible && (AnatomySystems[i] == "Skeletal" || AnatomySystems[i] == "Muscular"))
 					{
-						State = "Visible";
 						// Row y for index i is 2 * Padding + 40 + i * 45. For example, i = 2 gives
 						// 10 + 40 + 90 = 140. The checkbox is 40x40 at the row's left edge, and
 						// the label starts 40 px to its right.
@@ -315,7 +304,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 					}
 					else if (AnatomySystems[i] == "Skeletal" || AnatomySystems[i] == "Muscular")
 					{
-						State = "Invisible";
 						if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 						{
 							if (iTrackingControl.Systems[i].isVisible)
@@ -398,15 +386,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 				{
 					if (iTrackingControl.Systems[i].isVisible)
 					{
-						State = "Visible";
-					}
-					else
-					{
-						State = "Invisible";
-					}
-					if (iTrackingControl.Systems[i].isVisible)
-					{
-						State = "Visible";
 						if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.CHECKED))
 						{
 							if (iTrackingControl.Systems[i].isVisible)
@@ -440,7 +419,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						State = "Invisible";
 						if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 						{
 							if (iTrackingControl.Systems[i].isVisible)
@@ -538,7 +516,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void DisplayAvailableSystemsPortrait() 
 	{
-		System.String State = "";
 		UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, (UnityEngine.Screen.width) - (2 * Padding) - 2, (UnityEngine.Screen.height / 3) - Padding - 1), System.String.Empty);
 		UnityEngine.GUI.Label(new UnityEngine.Rect(Padding, Padding, UnityEngine.Screen.width - 22, ButtonHeight), "Available Anatomy Systems", iGUIStyles.ANDROID_OBJECT_DATA_LABEL);
 		for (int i = 0; i < AnatomySystems.Length; i++)
@@ -555,7 +532,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 						{
 							if (iTrackingControl.Systems[i].isVisible)
 							{
-								State = "Visible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(2 * Padding + ((UnityEngine.Screen.width - (2 * Padding)) / 2) - (2 * Padding), 2 * Padding + 40 + (i -6) * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.CHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)
@@ -571,7 +547,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								State = "Invisible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(2 * Padding + ((UnityEngine.Screen.width - (2 * Padding)) / 2) - (2 * Padding), 2 * Padding + 40 + (i - 6) * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)
@@ -647,7 +622,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 						{
 							if (iTrackingControl.Systems[i].isVisible)
 							{
-								State = "Visible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.CHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)
@@ -663,7 +637,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								State = "Invisible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)
@@ -774,7 +747,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 						{
 							if (iTrackingControl.Systems[i].isVisible)
 							{
-								State = "Visible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(2 * Padding + ((UnityEngine.Screen.width - (2 * Padding)) / 2) - (2 * Padding), 2 * Padding + 40 + (i - 6) * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.CHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)
@@ -790,7 +762,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								State = "Invisible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(2 * Padding + ((UnityEngine.Screen.width - (2 * Padding)) / 2) - (2 * Padding), 2 * Padding + 40 + (i - 6) * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)
@@ -850,7 +821,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 								if (AnatomySystems[i] == "Skeletal") {
 									if (iTrackingControl.Systems[i].isVisible)
 									{
-										State = "Visible";
 										if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.CHECKED))
 										{
 											if (iTrackingControl.Systems[i].isVisible)
@@ -866,7 +836,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 									}
 									else
 									{
-										State = "Invisible";
 										if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 										{
 											if (iTrackingControl.Systems[i].isVisible)
@@ -919,7 +888,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 								{
 									if (iTrackingControl.Systems[i].isVisible)
 									{
-										State = "Visible";
 										if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.CHECKED))
 										{
 											if (iTrackingControl.Systems[i].isVisible)
@@ -935,7 +903,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 									}
 									else
 									{
-										State = "Invisible";
 										if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 										{
 											if (iTrackingControl.Systems[i].isVisible)
@@ -987,7 +954,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 						{
 							if (iTrackingControl.Systems[i].isVisible)
 							{
-								State = "Visible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.CHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)
@@ -1003,7 +969,6 @@ public class AndroidGUI_SystemsScript : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								State = "Invisible";
 								if (UnityEngine.GUI.Button(new UnityEngine.Rect(Padding, 2 * Padding + 40 + i * (40 + Padding), 40, 40), System.String.Empty, iGUIStyles.UNCHECKED))
 								{
 									if (iTrackingControl.Systems[i].isVisible)

@@ -14,9 +14,7 @@ public class MySingletonClass
     /// </summary>
     private MySingletonClass() 
 	{
-		var Info = 1.0f;
-		
-		this.score = (int)Info;
+		this.score = 1;
 	}
 
     public static MySingletonClass GetInstance() 

@@ -335,12 +335,9 @@ public class sceneControl : MonoBehaviour
     /// </summary>
     public virtual bool ObstructingTarget( ) {
         if ( this.currentSeeThroughState == 0 ) {
-            Vector3 direction = new Vector3( );
-            Vector3 origin = new Vector3( );
-            float distance = new float( );
-            origin = this.cam.transform.position;
-            direction = this.cam.targetPosition - origin;
-            distance = Vector3.Distance( origin, this.cam.targetPosition );
+            Vector3 origin = this.cam.transform.position;
+            Vector3 direction = this.cam.targetPosition - origin;
+            float distance = Vector3.Distance( origin, this.cam.targetPosition );
             direction.Normalize( );
 
             hits = Physics.RaycastAll( origin, direction, distance );
@@ -405,8 +402,7 @@ public class sceneControl : MonoBehaviour
     /// because they carry no mesh to toggle.
     /// </summary>
     public virtual void MakeGroupSolid( Transform @object ) {
-        Transform[] childrenInGroup = null;
-        childrenInGroup = @object.GetComponentsInChildren<Transform>( );
+        Transform[] childrenInGroup = @object.GetComponentsInChildren<Transform>( );
 
         foreach ( Transform child in  childrenInGroup ) {
             if ( child.tag != "group" && child.tag != "microlabel" ) {
@@ -420,8 +416,7 @@ public class sceneControl : MonoBehaviour
     }
 
     public virtual void MakeGroupTransparent( Transform @object ) {
-        Transform[] childrenInGroup = null;
-        childrenInGroup = @object.GetComponentsInChildren<Transform>( );
+        Transform[] childrenInGroup = @object.GetComponentsInChildren<Transform>( );
 
         foreach ( Transform child in  childrenInGroup ) {
             if ( child.tag != "group" && child.tag != "microlabel" ) {
@@ -445,8 +440,7 @@ public class sceneControl : MonoBehaviour
     /// visible. Hiding afterwards leaves the child hidden but with its solid material.
     /// </summary>
     public virtual void MakeGroupHidden( Transform @object ) {
-        Transform[] childrenInGroup = null;
-        childrenInGroup = @object.GetComponentsInChildren<Transform>( );
+        Transform[] childrenInGroup = @object.GetComponentsInChildren<Transform>( );
 
         foreach ( Transform child in childrenInGroup ) {
             if ( child.tag != "group" && child.tag != "microlabel" ) {
@@ -746,8 +740,7 @@ public class sceneControl : MonoBehaviour
     /// about 2.92.
     /// </summary>
     public virtual float CalculateTransitionDistance( object currentTarget ) {
-        float transitionDistance;
-        transitionDistance = new float();
+        float transitionDistance = 0;
 
         // Side effect: previousCameraDistance and currentCameraDistance are overwritten with the
         // current camera distance.
@@ -1429,7 +1422,7 @@ public class sceneControl : MonoBehaviour
 
     public virtual void RemoveIndividualSystemObjectsOutsideCutoffDistance( Vector3 center, string tag ) {
         Highlight highlightScript = null;
-        float RegionDistance = new float( );
+        float RegionDistance = 0;
         switch ( tag ) {
             // Maps each tag to its fixed slot in TrackingControl.Systems. A tag not listed leaves
             // the radius at 0, so the overlap finds nothing.
@@ -1687,17 +1680,13 @@ public class sceneControl : MonoBehaviour
         // 2 pareti slab 0.2
         // 3+ 0.05
         if ( currentSeeThroughState == 1 ) {
-            Vector3 direction = new Vector3( );
-            Vector3 origin = new Vector3( );
-            float distance = new float( );
-            RaycastHit[] hits = null;
-            int hitCount = new int();
-            origin = this.cam.transform.position;
-            direction = this.cam.targetPosition - origin;
-            distance = Vector3.Distance( origin, this.cam.targetPosition );
+            int hitCount = 0;
+            Vector3 origin = this.cam.transform.position;
+            Vector3 direction = this.cam.targetPosition - origin;
+            float distance = Vector3.Distance( origin, this.cam.targetPosition );
             direction.Normalize( );
 
-            hits = Physics.RaycastAll( origin, direction, distance );
+            RaycastHit[] hits = Physics.RaycastAll( origin, direction, distance );
 
             for ( int i = 0; i < hits.Length; i++ ) {
                 RaycastHit hit = hits[i];
@@ -2571,7 +2560,6 @@ public class sceneControl : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator SmoothUnfade(Collider col) {
         Highlight objectHighlightScript = col.GetComponent<Highlight>( );
-        float alpha = col.renderer.material.color.a;
         float startTime = 0;
         while ( startTime < 1 ) {
             startTime += Time.deltaTime*5;
