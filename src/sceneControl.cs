@@ -493,7 +493,6 @@ public class sceneControl : MonoBehaviour
         Highlight highlight = @object.gameObject.GetComponent<Highlight>();
 
         if ( highlight.AlphaValue < 1 ) {
-            float alpha;
             Color temp;
 
             if(@object.tag == "skeletalSystem") // restore alpha 
@@ -502,9 +501,8 @@ public class sceneControl : MonoBehaviour
 				{
                     @object.renderer.material = highlight.ObjectMaterial;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
                 else
@@ -512,9 +510,8 @@ public class sceneControl : MonoBehaviour
                     @object.renderer.material = materials.SkeletonMaterial;
                     @object.renderer.material.color = materials.SkeletonMaterial.color;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
             }
@@ -524,9 +521,8 @@ public class sceneControl : MonoBehaviour
 				{
                     @object.renderer.material = highlight.ObjectMaterial;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
                 else 
@@ -534,9 +530,8 @@ public class sceneControl : MonoBehaviour
                     @object.renderer.material = materials.MuscleMaterial;
                     @object.renderer.material.color = materials.MuscleMaterial.color;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
             }
@@ -546,18 +541,16 @@ public class sceneControl : MonoBehaviour
 				{
                     @object.renderer.material = highlight.ObjectMaterial;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
                 else {
                     @object.renderer.material = materials.NervousMaterial;
                     @object.renderer.material.color = materials.NervousMaterial.color;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
             }
@@ -565,18 +558,16 @@ public class sceneControl : MonoBehaviour
                 if ( highlight.ObjectMaterial != null ) {
                     @object.renderer.material = highlight.ObjectMaterial;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
                 else {
                     @object.renderer.material = materials.RespiratoryMaterial;
                     @object.renderer.material.color = materials.RespiratoryMaterial.color;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
             }
@@ -584,18 +575,16 @@ public class sceneControl : MonoBehaviour
                 if ( highlight.ObjectMaterial != null ) {
                     @object.renderer.material = highlight.ObjectMaterial;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
                 else {
                     @object.renderer.material = materials.CirkulatoryMaterial;
                     @object.renderer.material.color = materials.CirkulatoryMaterial.color;
                     highlight.AlphaValue = 1;
-                    alpha = highlight.AlphaValue;
                     temp = @object.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlight.AlphaValue;
                     @object.renderer.material.color = temp;
                 }
             }
@@ -818,50 +807,44 @@ public class sceneControl : MonoBehaviour
                                 for ( int j = 0; j < childrenInGroup[i].renderer.materials.Length; j++ ) {
                                     childrenInGroup[i].renderer.materials[ j ].shader = Shader.Find( "Transparent/Specular" );
                                     childrenInGroup[i].renderer.materials[ j ].color = materials.SkeletonMaterial.color;
-                                    float alpha = highlightScript.AlphaValue;
                                     Color temp = childrenInGroup[i].renderer.materials[ j ].color;
-                                    temp.a = alpha;
+                                    temp.a = highlightScript.AlphaValue;
                                     childrenInGroup[i].renderer.materials[ j ].color = temp;
                                 }
                             }
                             else {
                                 childrenInGroup[i].renderer.material = materials.Transparent;
                                 childrenInGroup[i].renderer.material.color = materials.SkeletonMaterial.color;
-                                float alpha = highlightScript.AlphaValue;
                                 Color temp = childrenInGroup[i].renderer.material.color;
-                                temp.a = alpha;
+                                temp.a = highlightScript.AlphaValue;
                                 childrenInGroup[i].renderer.material.color = temp;
                             }
                         }
                         else {
                             if ( childrenInGroup[i].renderer.materials.Length > 1 ) {
                                 childrenInGroup[i].renderer.materials[ 0 ].color = materials.SkeletonMaterial.color;
-                                float alpha = highlightScript.AlphaValue;
                                 Color temp = childrenInGroup[i].renderer.materials[ 0 ].color;
-                                temp.a = alpha;
+                                temp.a = highlightScript.AlphaValue;
                                 childrenInGroup[i].renderer.materials[ 0 ].color = temp;
 
                                 // The second slot takes the cartilage colour; this assumes a
                                 // multi-material bone has at least two slots.
                                 childrenInGroup[i].renderer.materials[ 1 ].color = materials.CartilageMaterial.color;
-                                float alpha1 = highlightScript.AlphaValue;
                                 Color temp1 = childrenInGroup[i].renderer.materials[ 1 ].color;
-                                temp1.a = alpha1;
+                                temp1.a = highlightScript.AlphaValue;
                                 childrenInGroup[i].renderer.materials[ 1 ].color = temp1;
                             }
                             else {
                                 if ( highlightScript.ObjectMaterial != null ) {
                                     childrenInGroup[i].renderer.material = highlightScript.ObjectMaterial;
-                                    float alpha = highlightScript.AlphaValue;
                                     Color temp = childrenInGroup[i].renderer.material.color;
-                                    temp.a = alpha;
+                                    temp.a = highlightScript.AlphaValue;
                                     childrenInGroup[i].renderer.material.color = temp;
                                 }
                                 else {
                                     childrenInGroup[i].renderer.material = materials.SkeletonMaterial;
-                                    float alpha = highlightScript.AlphaValue;
                                     Color temp = childrenInGroup[i].renderer.material.color;
-                                    temp.a = alpha;
+                                    temp.a = highlightScript.AlphaValue;
                                     childrenInGroup[i].renderer.material.color = temp;
                                 }
                             }
@@ -871,24 +854,21 @@ public class sceneControl : MonoBehaviour
                     if ( highlightScript.AlphaValue < 1 ) {
                         childrenInGroup[i].renderer.material = materials.Transparent;
                         childrenInGroup[i].renderer.material.color = materials.MuscleMaterial.color;
-                        float alpha = highlightScript.AlphaValue;
                         Color temp = childrenInGroup[i].renderer.material.color;
-                        temp.a = alpha;
+                        temp.a = highlightScript.AlphaValue;
                         childrenInGroup[i].renderer.material.color = temp;
                     }
                     else {
                         if ( highlightScript.ObjectMaterial != null ) {
                             childrenInGroup[i].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = childrenInGroup[i].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             childrenInGroup[i].renderer.material.color = temp;
                         }
                         else {
                             childrenInGroup[i].renderer.material = materials.MuscleMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = childrenInGroup[i].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             childrenInGroup[i].renderer.material.color = temp;
                         }
                     }
@@ -897,24 +877,21 @@ public class sceneControl : MonoBehaviour
                     if ( highlightScript.AlphaValue < 1 ) {
                         childrenInGroup[i].renderer.material = materials.Transparent;
                         childrenInGroup[i].renderer.material.color = materials.CirkulatoryMaterial.color;
-                        float alpha = highlightScript.AlphaValue;
                         Color temp = childrenInGroup[i].renderer.material.color;
-                        temp.a = alpha;
+                        temp.a = highlightScript.AlphaValue;
                         childrenInGroup[i].renderer.material.color = temp;
                     }
                     else {
                         if ( highlightScript.ObjectMaterial != null ) {
                             childrenInGroup[i].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = childrenInGroup[i].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             childrenInGroup[i].renderer.material.color = temp;
                         }
                         else {
                             childrenInGroup[i].renderer.material = materials.CirkulatoryMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = childrenInGroup[i].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             childrenInGroup[i].renderer.material.color = temp;
                         }
                     }
@@ -923,24 +900,21 @@ public class sceneControl : MonoBehaviour
                     if ( highlightScript.AlphaValue < 1 ) {
                         childrenInGroup[i].renderer.material = materials.Transparent;
                         childrenInGroup[i].renderer.material.color = materials.NervousMaterial.color;
-                        float alpha = highlightScript.AlphaValue;
                         Color temp = childrenInGroup[i].renderer.material.color;
-                        temp.a = alpha;
+                        temp.a = highlightScript.AlphaValue;
                         childrenInGroup[i].renderer.material.color = temp;
                     }
                     else {
                         if ( highlightScript.ObjectMaterial != null ) {
                             childrenInGroup[i].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = childrenInGroup[i].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             childrenInGroup[i].renderer.material.color = temp;
                         }
                         else {
                             childrenInGroup[i].renderer.material = materials.NervousMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = childrenInGroup[i].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             childrenInGroup[i].renderer.material.color = temp;
                         }
                     }
@@ -975,9 +949,8 @@ public class sceneControl : MonoBehaviour
                 if ( highlightScript.AlphaValue < 1 ) {
                     for ( int i = 0; i < target.renderer.materials.Length; i++ ) {
                         target.renderer.materials[ i ].shader = Shader.Find( "Specular" );
-                        float alpha = 1;
                         Color temp = target.renderer.materials[i].color;
-                        temp.a = alpha;
+                        temp.a = 1;
                         target.renderer.materials[i].color = temp;
                         // A Color constructed with three components has alpha 1, so this also
                         // overwrites the alpha set just above.
@@ -993,9 +966,8 @@ public class sceneControl : MonoBehaviour
             else {
                 if ( highlightScript.AlphaValue < 1 ) {
                     target.renderer.material.shader = Shader.Find( "Specular" );
-                    float alpha = 1;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = 1;
                     target.renderer.material.color = temp;
                     target.renderer.material.color = new Color( 2, 1, 0.3f );
                 }
@@ -1014,9 +986,8 @@ public class sceneControl : MonoBehaviour
                 if ( highlightScript.AlphaValue < 1 ) {
                     for ( int i = 0; i < target.renderer.materials.Length; i++ ) {
                         target.renderer.materials[i].shader = Shader.Find( "Specular" );
-                        float alpha = 1;
                         Color temp = target.renderer.materials[i].color;
-                        temp.a = alpha;
+                        temp.a = 1;
                         target.renderer.materials[i].color = temp;
                         target.renderer.materials[i].color = new Color( 2, 1, 0.3f );
                     }
@@ -1030,9 +1001,8 @@ public class sceneControl : MonoBehaviour
             else {
                 if ( highlightScript.AlphaValue < 1 ) {
                     target.renderer.material.shader = Shader.Find( "Specular" );
-                    float alpha = 1;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = 1;
                     target.renderer.material.color = temp;
                     target.renderer.material.color = new Color( 2, 1, 0.3f );
                 }
@@ -1116,13 +1086,11 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( group[j].renderer.materials.Length > 1 ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.materials[0].color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.materials[0].color = temp;
-                            float alpha1 = highlightScript.AlphaValue;
                             Color temp1 = group[j].renderer.materials[1].color;
-                            temp1.a = alpha1;
+                            temp1.a = highlightScript.AlphaValue;
                             group[j].renderer.materials[1].color = temp1;
                             group[j].renderer.materials[0].shader = Shader.Find( "Specular" );
                             group[j].renderer.materials[1].shader = Shader.Find( "Specular" );
@@ -1132,9 +1100,8 @@ public class sceneControl : MonoBehaviour
                         else {
                             if ( highlightScript.ObjectMaterial != null ) {
                                 highlightScript.AlphaValue = 1;
-                                float alpha = highlightScript.AlphaValue;
                                 Color temp = group[j].renderer.material.color;
-                                temp.a = alpha;
+                                temp.a = highlightScript.AlphaValue;
                                 group[j].renderer.material.color = temp;
                                 // The material is swapped after alpha is set, so the final alpha
                                 // is whatever the assigned material carries.
@@ -1142,9 +1109,8 @@ public class sceneControl : MonoBehaviour
                             }
                             else {
                                 highlightScript.AlphaValue = 1;
-                                float alpha = highlightScript.AlphaValue;
                                 Color temp = group[j].renderer.material.color;
-                                temp.a = alpha;
+                                temp.a = highlightScript.AlphaValue;
                                 group[j].renderer.material.color = temp;
                                 group[j].renderer.material = materials.SkeletonMaterial;
                             }
@@ -1156,17 +1122,15 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = highlightScript.ObjectMaterial;
                         }
                         else {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = materials.MuscleMaterial;
                         }
@@ -1177,17 +1141,15 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = highlightScript.ObjectMaterial;
                         }
                         else {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = materials.NervousMaterial;
                         }
@@ -1199,17 +1161,15 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = highlightScript.ObjectMaterial;
                         }
                         else {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = materials.NervousMaterial;
                         }
@@ -1220,17 +1180,15 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = highlightScript.ObjectMaterial;
                         }
                         else {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = materials.NervousMaterial;
                         }
@@ -1241,17 +1199,15 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = highlightScript.ObjectMaterial;
                         }
                         else {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = materials.NervousMaterial;
                         }
@@ -1262,17 +1218,15 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = highlightScript.ObjectMaterial;
                         }
                         else {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = materials.NervousMaterial;
                         }
@@ -1283,17 +1237,15 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = highlightScript.ObjectMaterial;
                         }
                         else {
                             highlightScript.AlphaValue = 1;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[j].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[j].renderer.material.color = temp;
                             group[j].renderer.material = materials.CirkulatoryMaterial;
                         }
@@ -1773,48 +1725,42 @@ public class sceneControl : MonoBehaviour
                     for ( int i = 0; i < target.renderer.materials.Length; i++ ) {
                         target.renderer.materials[ i ].shader = Shader.Find( "Transparent/Specular" );
                         target.renderer.materials[ i ].color = materials.SkeletonMaterial.color;
-                        float alpha = highlightScript.AlphaValue;
                         Color temp = target.renderer.materials[ i ].color;
-                        temp.a = alpha;
+                        temp.a = highlightScript.AlphaValue;
                         target.renderer.materials[ i ].color = temp;
                     }
                 }
                 else {
                     target.renderer.material = materials.Transparent;
                     target.renderer.material.color = materials.SkeletonMaterial.color;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
             else {
                 if ( target.renderer.materials.Length > 1 ) {
                     target.renderer.materials[ 0 ].color = materials.SkeletonMaterial.color;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.materials[ 0 ].color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.materials[ 0 ].color = temp;
 
                     target.renderer.materials[ 1 ].color = materials.CartilageMaterial.color;
-                    float alpha1 = highlightScript.AlphaValue;
                     Color temp1 = target.renderer.materials[ 1 ].color;
-                    temp1.a = alpha1;
+                    temp1.a = highlightScript.AlphaValue;
                     target.renderer.materials[ 1 ].color = temp1;
                 }
                 else {
                     if ( highlightScript.ObjectMaterial != null ) {
                         target.renderer.material = highlightScript.ObjectMaterial;
-                        float alpha = highlightScript.AlphaValue;
                         Color temp = target.renderer.material.color;
-                        temp.a = alpha;
+                        temp.a = highlightScript.AlphaValue;
                         target.renderer.material.color = temp;
                     }
                     else {
                         target.renderer.material = materials.SkeletonMaterial;
-                        float alpha = highlightScript.AlphaValue;
                         Color temp = target.renderer.material.color;
-                        temp.a = alpha;
+                        temp.a = highlightScript.AlphaValue;
                         target.renderer.material.color = temp;
                     }
                 }
@@ -1824,24 +1770,21 @@ public class sceneControl : MonoBehaviour
             if ( highlightScript.AlphaValue < 1 ) {
                 target.renderer.material = materials.Transparent;
                 target.renderer.material.color = materials.MuscleMaterial.color;
-                float alpha = highlightScript.AlphaValue;
                 Color temp = target.renderer.material.color;
-                temp.a = alpha;
+                temp.a = highlightScript.AlphaValue;
                 target.renderer.material.color = temp;
             }
             else {
                 if ( highlightScript.ObjectMaterial != null ) {
                     target.renderer.material = highlightScript.ObjectMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
                 else {
                     target.renderer.material = materials.MuscleMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
@@ -1850,24 +1793,21 @@ public class sceneControl : MonoBehaviour
             if ( highlightScript.AlphaValue < 1 ) {
                 target.renderer.material = materials.Transparent;
                 target.renderer.material.color = materials.CirkulatoryMaterial.color;
-                float alpha = highlightScript.AlphaValue;
                 Color temp = target.renderer.material.color;
-                temp.a = alpha;
+                temp.a = highlightScript.AlphaValue;
                 target.renderer.material.color = temp;
             }
             else {
                 if ( highlightScript.ObjectMaterial != null ) {
                     target.renderer.material = highlightScript.ObjectMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
                 else {
                     target.renderer.material = materials.CirkulatoryMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
@@ -1876,24 +1816,21 @@ public class sceneControl : MonoBehaviour
             if ( highlightScript.AlphaValue < 1 ) {
                 target.renderer.material = materials.Transparent;
                 target.renderer.material.color = materials.NervousMaterial.color;
-                float alpha = highlightScript.AlphaValue;
                 Color temp = target.renderer.material.color;
-                temp.a = alpha;
+                temp.a = highlightScript.AlphaValue;
                 target.renderer.material.color = temp;
             }
             else {
                 if ( highlightScript.ObjectMaterial != null ) {
                     target.renderer.material = highlightScript.ObjectMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
                 else {
                     target.renderer.material = materials.NervousMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
@@ -1902,24 +1839,21 @@ public class sceneControl : MonoBehaviour
             if ( highlightScript.AlphaValue < 1 ) {
                 target.renderer.material = materials.Transparent;
                 target.renderer.material.color = materials.NervousMaterial.color;
-                float alpha = highlightScript.AlphaValue;
                 Color temp = target.renderer.material.color;
-                temp.a = alpha;
+                temp.a = highlightScript.AlphaValue;
                 target.renderer.material.color = temp;
             }
             else {
                 if ( highlightScript.ObjectMaterial != null ) {
                     target.renderer.material = highlightScript.ObjectMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
                 else {
                     target.renderer.material = materials.NervousMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
@@ -1928,24 +1862,21 @@ public class sceneControl : MonoBehaviour
             if ( highlightScript.AlphaValue < 1 ) {
                 target.renderer.material = materials.Transparent;
                 target.renderer.material.color = materials.NervousMaterial.color;
-                float alpha = highlightScript.AlphaValue;
                 Color temp = target.renderer.material.color;
-                temp.a = alpha;
+                temp.a = highlightScript.AlphaValue;
                 target.renderer.material.color = temp;
             }
             else {
                 if ( highlightScript.ObjectMaterial != null ) {
                     target.renderer.material = highlightScript.ObjectMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
                 else {
                     target.renderer.material = materials.NervousMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
@@ -1954,24 +1885,21 @@ public class sceneControl : MonoBehaviour
             if ( highlightScript.AlphaValue < 1 ) {
                 target.renderer.material = materials.Transparent;
                 target.renderer.material.color = materials.NervousMaterial.color;
-                float alpha = highlightScript.AlphaValue;
                 Color temp = target.renderer.material.color;
-                temp.a = alpha;
+                temp.a = highlightScript.AlphaValue;
                 target.renderer.material.color = temp;
             }
             else {
                 if ( highlightScript.ObjectMaterial != null ) {
                     target.renderer.material = highlightScript.ObjectMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
                 else {
                     target.renderer.material = materials.NervousMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
@@ -1980,24 +1908,21 @@ public class sceneControl : MonoBehaviour
             if ( highlightScript.AlphaValue < 1 ) {
                 target.renderer.material = materials.Transparent;
                 target.renderer.material.color = materials.NervousMaterial.color;
-                float alpha = highlightScript.AlphaValue;
                 Color temp = target.renderer.material.color;
-                temp.a = alpha;
+                temp.a = highlightScript.AlphaValue;
                 target.renderer.material.color = temp;
             }
             else {
                 if ( highlightScript.ObjectMaterial != null ) {
                     target.renderer.material = highlightScript.ObjectMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
                 else {
                     target.renderer.material = materials.NervousMaterial;
-                    float alpha = highlightScript.AlphaValue;
                     Color temp = target.renderer.material.color;
-                    temp.a = alpha;
+                    temp.a = highlightScript.AlphaValue;
                     target.renderer.material.color = temp;
                 }
             }
@@ -2214,16 +2139,14 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             group[ j ].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                         else {
                             group[ j ].renderer.material = materials.SkeletonMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                     }
@@ -2233,16 +2156,14 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             group[ j ].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                         else {
                             group[ j ].renderer.material = materials.MuscleMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                     }
@@ -2252,16 +2173,14 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             group[ j ].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                         else {
                             group[ j ].renderer.material = materials.NervousMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                     }
@@ -2271,16 +2190,14 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             group[ j ].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                         else {
                             group[ j ].renderer.material = materials.CirkulatoryMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                     }
@@ -2290,16 +2207,14 @@ public class sceneControl : MonoBehaviour
                         highlightScript = group[j].GetComponent<Highlight>( );
                         if ( highlightScript.ObjectMaterial != null ) {
                             group[ j ].renderer.material = highlightScript.ObjectMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                         else {
                             group[ j ].renderer.material = materials.RespiratoryMaterial;
-                            float alpha = highlightScript.AlphaValue;
                             Color temp = group[ j ].renderer.material.color;
-                            temp.a = alpha;
+                            temp.a = highlightScript.AlphaValue;
                             group[ j ].renderer.material.color = temp;
                         }
                     }
@@ -2413,9 +2328,8 @@ public class sceneControl : MonoBehaviour
 
     public virtual void SeeThrough() {
         cam.currentTarget.renderer.material = materials.SkeletonTransparentMaterial;
-        float alpha = 0.1f;
         Color temp = cam.currentTarget.renderer.material.color;
-        temp.a = alpha;
+        temp.a = 0.1f;
         cam.currentTarget.renderer.material.color = temp;
     }
 
@@ -2578,80 +2492,70 @@ public class sceneControl : MonoBehaviour
             if ( tag == "skeletalSystem" ) {
                 if ( objectHighlightScript.ObjectMaterial != null ) {
                     col.renderer.material = objectHighlightScript.ObjectMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
                 else {
                     col.renderer.material = materials.SkeletonMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
             }
             if ( tag == "muscularSystem" ) {
                 if ( objectHighlightScript.ObjectMaterial != null ) {
                     col.renderer.material = objectHighlightScript.ObjectMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
                 else {
                     col.renderer.material = materials.MuscleMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
             }
             if ( tag == "nervousSystem" ) {
                 if ( objectHighlightScript.ObjectMaterial != null ) {
                     col.renderer.material = objectHighlightScript.ObjectMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
                 else {
                     col.renderer.material = materials.NervousMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
             }
             if ( tag == "respiratorySystem" ) {
                 if ( objectHighlightScript.ObjectMaterial != null ) {
                     col.renderer.material = objectHighlightScript.ObjectMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
                 else {
                     col.renderer.material = materials.RespiratoryMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
             }
             if ( tag == "cirkulatorySystem" ) {
                 if ( objectHighlightScript.ObjectMaterial != null ) {
                     col.renderer.material = objectHighlightScript.ObjectMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
                 else {
                     col.renderer.material = materials.CirkulatoryMaterial;
-                    float alpha1 = objectHighlightScript.AlphaValue;
                     Color temp = col.renderer.material.color;
-                    temp.a = alpha1;
+                    temp.a = objectHighlightScript.AlphaValue;
                     col.renderer.material.color = temp;
                 }
             }
