@@ -38,13 +38,13 @@ public class AndroidGUIIsolateRegionButtonScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// View state 0 shows the isolated icon and 2 the normal icon. Any other state reapplies
-	/// whatever tObjectState already holds.
+	/// The default view state shows the isolated icon and the isolated state the normal icon. Any
+	/// other state reapplies whatever tObjectState already holds.
 	/// </summary>
 	public void CheckObjectStateTexture() {
-		if(iSceneControl.GetCurrentViewState() == 0) {
+		if(iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.DEFAULT) {
 			tObjectState = tViewIsolated;
-		} else if(iSceneControl.GetCurrentViewState() == 2) {
+		} else if(iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.ISOALTED) {
 			tObjectState = tViewNormal;
 		}
 		

@@ -355,7 +355,7 @@ using UnityEngine;
 		}
 
 		// Updated after the scroll step, so scrolling follows last frame's state.
-		if(iMenu.GetCurrentAppState()==5)
+		if(iMenu.GetCurrentAppState()==(int)appState.data)
 			dataActive = true;
 		else
 			dataActive = false;

@@ -550,9 +550,9 @@ public class AndroidGUI_HelpScript : MonoBehaviour
                 }
             }
         }
-        // The panel is active only while the menu reports app state 4. The FPS label is refreshed
-        // only during that time.
-        if (this.iMenu.GetCurrentAppState() == 4)
+        // The panel is active only while the menu reports the help state. The FPS label is
+        // refreshed only during that time.
+        if (this.iMenu.GetCurrentAppState() == (int)appState.help)
         {
             this.helpActive = true;
             if (this.iFPS.show)

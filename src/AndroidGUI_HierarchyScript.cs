@@ -782,8 +782,8 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 			}
 		}
 		// hierarchyActive is updated after the touch handling, so it only takes effect on the next
-		// frame. App state 2 turns the panel on.
-		if (iMenu.GetCurrentAppState() == 2)
+		// frame. The hierarchy state turns the panel on.
+		if (iMenu.GetCurrentAppState() == (int)appState.hierarchy)
 		{
 			hierarchyActive = true;
 		}
