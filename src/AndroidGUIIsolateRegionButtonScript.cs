@@ -44,7 +44,7 @@ public class AndroidGUIIsolateRegionButtonScript : MonoBehaviour {
 	public void CheckObjectStateTexture() {
 		if(iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.DEFAULT) {
 			tObjectState = tViewIsolated;
-		} else if(iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.ISOALTED) {
+		} else if(iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.ISOLATED) {
 			tObjectState = tViewNormal;
 		}
 		

@@ -613,7 +613,7 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 	/// </summary>
 	public virtual void Search()
 	{
-		List<Transform> HidenSuperParentSearchList = new List<Transform>();
+		List<Transform> searchResults = new List<Transform>();
 		for (int i = 0; i < iTrackingControl.Systems.Length; i++)
 		{
 			if (iTrackingControl.Systems[i].isLoaded)
@@ -623,18 +623,18 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 				{
 					if (objectsWithTags[j].name.ToLower().Contains(GUISearchBox.GetLabel().ToLower()))
 					{
-						HidenSuperParentSearchList.Add(objectsWithTags[j].transform);
+						searchResults.Add(objectsWithTags[j].transform);
 					}
 				}
 			}
 		}
-		CalculateHeightOfScrollableArea(HidenSuperParentSearchList);
+		CalculateHeightOfScrollableArea(searchResults);
 		scrollViewVector = GUI.BeginScrollView(new Rect(GUIHierarchyTree.GetX(), GUIHierarchyTree.GetY(), GUIHierarchyTree.GetWidth(), GUIHierarchyTree.GetHeight()), scrollViewVector, new Rect(GUIHierarchyTree.GetX(), 30, wLabelScrollable - 10, heightOfScrolalbleArea + 20));
-		for (int i = 0; i < HidenSuperParentSearchList.Count; i++)
+		for (int i = 0; i < searchResults.Count; i++)
 		{
-			if (GUI.Button(new Rect(5, i * (6 * Padding) + 30, GUIHierarchyLabelButtonWidth, hLabelScrollable), HidenSuperParentSearchList[i].name, iGUIStyles.ANDROID_HIERARCHY_SEARCH_LABEL_HIDDEN_OBJECT))
+			if (GUI.Button(new Rect(5, i * (6 * Padding) + 30, GUIHierarchyLabelButtonWidth, hLabelScrollable), searchResults[i].name, iGUIStyles.ANDROID_HIERARCHY_SEARCH_LABEL_HIDDEN_OBJECT))
 			{
-				HandleTargetChange(HidenSuperParentSearchList[i].transform);
+				HandleTargetChange(searchResults[i]);
 				// Choosing a result clears the query so the next pass leaves search state and
 				// shows the path view.
 				GUISearchBox.SetLabel(string.Empty);

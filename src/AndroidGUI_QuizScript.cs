@@ -508,16 +508,16 @@ public class AndroidGUI_QuizScript : MonoBehaviour {
         randomObjects.Clear();
 
         if(diff > 0) {
-            List<Transform> textures = new List<Transform>();
-            foreach(GameObject o in GameObject.FindGameObjectsWithTag(iCamScript.currentTarget.tag)) textures.Add(o.transform);
+            List<Transform> candidates = new List<Transform>();
+            foreach(GameObject o in GameObject.FindGameObjectsWithTag(iCamScript.currentTarget.tag)) candidates.Add(o.transform);
             // Picks are distinct objects with the target's tag, skipping the target and every
             // name already offered.
-            textures.RemoveAll(t => t.name == iCamScript.currentTarget.name || regionObjects.Exists(r => r.name == t.name));
-            for(int i = 0; i < diff && textures.Count > 0; i++)
+            candidates.RemoveAll(t => t.name == iCamScript.currentTarget.name || regionObjects.Exists(r => r.name == t.name));
+            for(int i = 0; i < diff && candidates.Count > 0; i++)
             {
-                Transform riss = textures[UnityEngine.Random.Range(0, textures.Count)];
-                randomObjects.Add(riss);
-                textures.RemoveAll(t => t.name == riss.name);
+                Transform pick = candidates[UnityEngine.Random.Range(0, candidates.Count)];
+                randomObjects.Add(pick);
+                candidates.RemoveAll(t => t.name == pick.name);
             }
         }
         else if(diff < 0) {

@@ -37,7 +37,7 @@ public class LineRender : MonoBehaviour
 	{
 		// Going to viewport and back yields the target's world position as seen by this camera.
 		origin = cam.camera.WorldToViewportPoint(this.sceneControl.ReturnCameraTargetTransform().position);
-		Vector3 newoirigin = cam.camera.ViewportToWorldPoint(origin);
+		Vector3 newOrigin = cam.camera.ViewportToWorldPoint(origin);
 		// Apply the line material
 		CreateLineMaterial ();
 		// The pass must be set before GL.Begin so the blended, unculled shader draws the line.
@@ -46,9 +46,9 @@ public class LineRender : MonoBehaviour
 		GL.Begin (GL.LINES);
 		
 		GL.Color (new Color (1, 1, 1, 1));
-		GL.Vertex3 (newoirigin.x, newoirigin.y, newoirigin.z);
+		GL.Vertex3 (newOrigin.x, newOrigin.y, newOrigin.z);
 		// Draws a white line from the target 0.5 units up and to the right in world space.
-		GL.Vertex3 (newoirigin.x + 0.5f, newoirigin.y + 0.5f, newoirigin.z);
+		GL.Vertex3 (newOrigin.x + 0.5f, newOrigin.y + 0.5f, newOrigin.z);
 		GL.End ();
 	}
 }

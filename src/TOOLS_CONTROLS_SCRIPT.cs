@@ -548,7 +548,7 @@ public class TOOLS_CONTROLS_SCRIPT : MonoBehaviour
 	{
 		
 		// If the view state is neither of these two, the previous texture stays.
-		if (iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.ISOALTED)
+		if (iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.ISOLATED)
 			tObjectMode = tViewIsolated;
 		else
 		if (iSceneControl.GetCurrentViewState() == sceneControl.VIEW_STATES.DEFAULT)

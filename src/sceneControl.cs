@@ -7,7 +7,7 @@ using UnityScript.Lang;
 [System.Serializable]
 public class sceneControl : MonoBehaviour
 {
-	public static class VIEW_STATES { public const int DEFAULT = 0; public const int ISOALTED = 2; }
+	public static class VIEW_STATES { public const int DEFAULT = 0; public const int ISOLATED = 2; }
 	internal MainCamera cam;
 	internal GUIMessage message;
 	internal HelpSystemScript HelpSystemScript;
@@ -765,12 +765,12 @@ public class sceneControl : MonoBehaviour
             Transform[] childrenInGroup = target.GetComponentsInChildren<Transform>( );
             for ( int i = 0; i < childrenInGroup.Length; i++ ) {
                 if ( childrenInGroup[i].tag != "group" && childrenInGroup[i].tag != "microlabel" ) {
-                    HandleObjectHightlight( childrenInGroup[i] );
+                    HandleObjectHighlight( childrenInGroup[i] );
                 }
             }
         }
         else {
-            HandleObjectHightlight( target );
+            HandleObjectHighlight( target );
         }
     }
 
@@ -941,7 +941,7 @@ public class sceneControl : MonoBehaviour
     /// white-lit yellow. A transparent part is switched to the opaque Specular shader first, so the
     /// highlight shows at full opacity.
     /// </summary>
-    public virtual void HandleObjectHightlight( Transform target ) {
+    public virtual void HandleObjectHighlight( Transform target ) {
         Highlight highlightScript = target.gameObject.GetComponent<Highlight>( );
 
         if ( target.renderer.enabled ) {
