@@ -293,31 +293,31 @@ using UnityEngine;
 		if(@object.tag == "skeletalSystem")
 		{
 			// Split on '\n' only, so a trailing '\r' from CRLF files stays in the text.
-			lines = skeletalSystemTextData.text.Split("\n"[0]);
+			lines = skeletalSystemTextData.text.Split('\n');
 		}
 		else if(@object.tag == "muscularSystem")
 		{
-			lines = muscularSystemTextData.text.Split("\n"[0]);
+			lines = muscularSystemTextData.text.Split('\n');
 		}
 		else if(@object.tag == "urinarySystem")
 		{
-			lines = urinarySystemTextData.text.Split("\n"[0]);
+			lines = urinarySystemTextData.text.Split('\n');
 		}
 		else if(@object.tag == "digestiveSystem")
 		{
-			lines = digestiveSystemTextData.text.Split("\n"[0]);
+			lines = digestiveSystemTextData.text.Split('\n');
 		}
 		else if(@object.tag == "reproductiveSystem")
 		{
-			lines = reproductiveSystemTextData.text.Split("\n"[0]);
+			lines = reproductiveSystemTextData.text.Split('\n');
 		}
 		else if(@object.tag == "respiratorySystem")
 		{
-			lines = respiratorySystemTextData.text.Split("\n"[0]);
+			lines = respiratorySystemTextData.text.Split('\n');
 		}
 		else if(@object.tag == "cirkulatorySystem")
 		{
-			lines = circulatorySystemTextData.text.Split("\n"[0]);
+			lines = circulatorySystemTextData.text.Split('\n');
 		}		
 		for (int i = 0 ; lines != null && i < lines.Length ; i++)
 		{
@@ -327,7 +327,7 @@ using UnityEngine;
 			{
 				// Only the text between the first and second underscore is kept. A matching line
 				// with no underscore throws.
-				string[] text = lines[i].Split("_"[0]);
+				string[] text = lines[i].Split('_');
 				fileData = text[1];
 				fileData = fileData.Replace("$$","\n");
 				objectFound = true;
