@@ -716,6 +716,9 @@ public class AndroidGUI_HierarchyScript : MonoBehaviour
 			target.GetComponent<Renderer>().enabled = true;
 			target.gameObject.layer = 0;
 		}
+		// A part of a system the Systems screen has not prepared yet gets its MeshCollider here,
+		// as AddColliders would give it, so the camera distance can be taken from its size.
+		if (target.GetComponent<MeshCollider>() == null) target.gameObject.AddComponent<MeshCollider>();
 		// The old target's colour is restored before currentTarget is reassigned. After that line
 		// it would no longer be reachable through the camera.
 		iSceneControl.RestoreColor(iCamScript.currentTarget);

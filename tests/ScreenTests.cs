@@ -67,6 +67,10 @@ public class ScreenTests
 		host.TapOn(Row(host, "Patella")).Run("wait 1");
 		Assert.Equal("Patella", host.Camera.currentTarget.name);
 		Assert.Equal("", host.Screen.First(r => r.kind == "TextField").text);
+		// A part of a system the Systems screen has not shown yet is framed like any other pick.
+		host.Run("type biceps");
+		host.TapOn(Row(host, "Biceps femoris")).Run("wait 2");
+		Assert.Equal(TestHost.Part("Biceps femoris").position, host.Camera.targetPosition);
 		host.NoExceptions();
 	}
 
